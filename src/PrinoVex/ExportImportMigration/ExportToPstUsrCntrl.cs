@@ -594,7 +594,7 @@ namespace PrinoVex.ExportImportMigration
         //Execute when clicked on AD Browse button
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-     
+            new FrmAD().ShowDialog();
         }
 
         //Execute for querying on the current Domain
@@ -1376,8 +1376,8 @@ namespace PrinoVex.ExportImportMigration
 
                 ServerAccount objSelectedProperiesForContextSelection = (ServerAccount)p_ContextSelectedNodeData;
 
-                string strDomainController = objSelectedProperiesForContextSelection.accountName;
-                string strUserName = objSelectedProperiesForContextSelection.serverName;
+                string strDomainController = objSelectedProperiesForContextSelection.serverName;
+                string strUserName = objSelectedProperiesForContextSelection.userName;
                 string strExchSvrName = objSelectedProperiesForContextSelection.domainName;
 
 
@@ -1520,7 +1520,7 @@ namespace PrinoVex.ExportImportMigration
                                 m_QueryStatus = 0;
                                 // The tag is "legacyExchangeDN;storeName" as built in
                                 // adReader_UserFound. The ServerAccount fields are read back in
-                                // logonAndCalculateItemCountInExchange as accountName, serverName
+                                // logonAndCalculateItemCountInExchange as serverName, userName
                                 // and domainName. The store name is what LogonExchangeMailbox
                                 // receives first, and the DN second.
                                 ServerAccount objSelectedForContextProperities = new ServerAccount(strTag[1].ToString(), strTag[0].ToString(), tvwExchDomain.SelectedNode.Text);

@@ -18,8 +18,6 @@ using Microsoft.Win32;
 using AppInfo;
 using d;
 using ExchangeMigration;
-using rJX0OB5jLuX7DK8EEf;
-using UxJnIUNFVX1NTCNYf8;
 using PrinoVex.ExportMigration;
 using PrinoVex.ExportMigration.Properties;
 
@@ -1019,7 +1017,7 @@ namespace PrinoVex.ExportImportMigration
                 m_objUsrStsFrm.dgviewCreateUser.Rows.Add(dr.Cells[1].Value.ToString(), Resources.createuser_InProgress);
                 Application.DoEvents();
 
-                MailBoxCreation objMailBoxCreation = new MailBoxCreation();
+                CreateActiveDirUser objMailBoxCreation = new CreateActiveDirUser();
                 // Mailboxes are created one at a time on the UI thread, with DoEvents calls
                 // between steps keeping the status form responsive.
                 objMailBoxCreation.CreateMailboxForUser(m_objExchInfoClass, dr.Cells[1].Value.ToString());

@@ -334,11 +334,11 @@ namespace PrinoVex.ExportImportMigration
 			// The title bar shows the edition chosen in the constructor.
 			if (isLimitedVersion) 
 			{
-                this.Text = AppConstants.AppName + " " + AppConstants.AppVersion + " - Demo Version";
+                this.Text = AppConstants.AppName + " " + AppConstants.Version + " - Demo Version";
 			}
 			else
 			{
-                this.Text = AppConstants.AppName + " " +  AppConstants.AppVersion + " - Full Version";
+                this.Text = AppConstants.AppName + " " +  AppConstants.Version + " - Full Version";
 			}
 		}
 
@@ -377,7 +377,7 @@ namespace PrinoVex.ExportImportMigration
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			PrinoVex.Gadgets.Util.ShowAboutUs(AppConstants.AppName, AppConstants.AppVersion, "http://www.vendor.example");
+			PrinoVex.Gadgets.Util.ShowAboutUs(AppConstants.AppName, AppConstants.Version, "http://www.vendor.example");
 		}
 
 		/// <summary>

@@ -168,5 +168,38 @@ namespace PrinoVex.ExportMigration.Properties {
             object obj = ResourceStore.GetObject("Spalsh_Exchange_Export", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
+
+        internal static string STR_PENDING {
+            get {
+                return ResourceStore.GetString("STR_PENDING", resourceCulture);
+            }
+        }
+
+        internal static string InProgress {
+            get {
+                return ResourceStore.GetString("InProgress", resourceCulture);
+            }
+        }
+
+        internal static System.Drawing.Bitmap Success {
+            get {
+                object obj = ResourceStore.GetObject("Success", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap createuser_InProgress {
+            get {
+                object obj = ResourceStore.GetObject("createuser_InProgress", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap exo_exc_pic {
+            get {
+                object obj = ResourceStore.GetObject("exo_exc_pic", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -1,0 +1,19 @@
+namespace PrinoVex.ExportImportMigration
+{
+    /// <summary>
+    /// One PST file to import: its path, which also names its row in the status report, the
+    /// mailbox it goes into, and the row's position in the list.
+    /// </summary>
+    public class ImportRequestDetails
+    {
+        public string m_ServerName;
+        public string UserName;
+        public int Rank;
+
+        public ImportRequestDetails(string p_strPstPath, string p_strMailboxName)
+        {
+            m_ServerName = p_strPstPath;
+            UserName = p_strMailboxName;
+        }
+    }
+}
