@@ -72,17 +72,18 @@ namespace ActiveDirectoryReader
         {
             try
             {
-                this.rootDse = new DirectoryEntry("LDAP://rootDSE");
+                // Mono cannot bind serverless paths: the root DSE and the domain are read from the
+                // workstation's domain.
+                string strDomain = new DomainBrowsing.DomainHelper().GetDomainName();
+                this.rootDse = new DirectoryEntry("LDAP://" + strDomain);
                 // Without a default naming context there is no domain root to bind, so nothing is
                 // walked and only an error is logged.
                 if (this.rootDse.Properties["defaultNamingContext"].Value != null)
                 {
-                    this.domainRoot = new DirectoryEntry("LDAP://" + (string)this.rootDse.Properties["defaultNamingContext"].Value);
+                    this.domainRoot = new DirectoryEntry("LDAP://" + strDomain + "/" + (string)this.rootDse.Properties["defaultNamingContext"].Value);
                     this.namingContext = (string)this.rootDse.Properties["defaultNamingContext"].Value;
-                    DirectoryEntryConfiguration dirConfig = domainRoot.Options;
-                    // Records the domain controller this binding actually uses for the export
-                    // control to read.
-                    PrinoVex.ExportImportMigration.ExportToPstUsrCntrl.selectedDomain = dirConfig.GetCurrentServerName();
+                    // Records the domain this binding uses for the export control to read.
+                    PrinoVex.ExportImportMigration.ExportToPstUsrCntrl.selectedDomain = strDomain;
 
                     // Stored names from an earlier walk are cleared before this walk raises new
                     // events.
@@ -171,10 +172,10 @@ namespace ActiveDirectoryReader
                         }
                         break;
                     case ("CONTAINER"):
-                        // The name without "CN=" is upper-cased before comparing, so the USERS
+                        // The name is upper-cased and stripped of "CN=" before comparing, so the USERS
                         // setting must be in upper case to match; if the setting is missing it
                         // never matches.
-                        if (obj.Name.Replace("CN=", "").ToUpper() == System.Configuration.ConfigurationManager.AppSettings["USERS"])
+                        if (obj.Name.ToUpper().Replace("CN=", "") == System.Configuration.ConfigurationManager.AppSettings["USERS"])
                         {
                             if (this.usersFolderFound != null)
                                 this.usersFolderFound(System.Configuration.ConfigurationManager.AppSettings["USERS"]);

@@ -46,9 +46,10 @@ namespace SearchNotifications
 
             ExceptionLogger.ConfigureLogging();
 
-            // The worker loops for the life of the process and is not a background thread, so it
-            // keeps the process alive after the window closes.
+            // The worker loops for the life of the process; as a background thread it does not
+            // keep the process alive after the window closes.
             Thread l_oThread2 = new Thread(new ThreadStart(this.UpdateUI));
+            l_oThread2.IsBackground = true;
             l_oThread2.Start();
 
             // Wakes the worker once so anything already queued is drained at start.

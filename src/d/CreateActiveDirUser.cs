@@ -368,6 +368,8 @@ namespace d
                 // The alias is used as the CN, the sAMAccountName and the UPN prefix. An alias
                 // that already exists in this container makes the commit fail.
                 DirectoryEntry newUser = objParent.Children.Add("cn=" + p_strCN, "user");
+                // Mono's Children.Add does not set the class of the new entry.
+                newUser.Properties["objectClass"].Value = "user";
 
                 newUser.Properties["sAMAccountName"].Add(p_strUserUnitName);
                 newUser.Properties["homeMTA"].Value = strHomeMTAPath;

@@ -156,9 +156,8 @@ namespace PrinoVex.ExportImportMigration
         {
             try
             {
-                Flags.useActiveDirectory = false;
                 Processing oProcessing = new Processing();
-                oProcessing.ShowDialog();
+                oProcessing.Show();
             }
             catch (Exception ex)
             {
@@ -180,12 +179,13 @@ namespace PrinoVex.ExportImportMigration
                     Flags.defaultDomain = AppConstants.LoadingMessage;
                     System.Threading.Thread thread;
                     
-                    // The processing dialog runs modally on its own thread while this thread reads
-                    // the directory. It closes when Flags.useActiveDirectory turns true, which is
-                    // set after InitializeAdSearch.
-                    thread = new System.Threading.Thread(new ThreadStart(showProcess));
-                    thread.Name = "ShowProcessing";
-                    thread.Start();
+                    // The processing dialog shows while this thread reads the directory. It closes
+                    // when Flags.useActiveDirectory turns true, which is set after
+                    // InitializeAdSearch. Mono's WinForms does not take a second UI thread, so the
+                    // dialog is shown on this one without blocking it.
+                    Flags.useActiveDirectory = false;
+                    showProcess();
+                    Application.DoEvents();
                 }
                 catch (Exception ex)
                 {
@@ -200,8 +200,8 @@ namespace PrinoVex.ExportImportMigration
                     selectedDomainLabel.Text = selectedDomain.ToUpper();
                 }
 
-                // Setting this flag after the tree is built is the signal showProcess waits on,
-                // which it cleared to false before showing the dialog.
+                // Setting this flag after the tree is built is the signal the processing dialog
+                // waits on, which was cleared to false before it was shown.
                 Flags.useActiveDirectory = true;
                 showHideControlsDuringEditPath(true);
             }
@@ -397,7 +397,9 @@ namespace PrinoVex.ExportImportMigration
                     treenode.Tag = legDN + ";" + homeMDB;
                     treenode.ImageIndex = 1;
                     treenode.SelectedImageIndex = 1;
-                    UsersPath = deObject.Path;
+                    // Upper-cased, so that the "OU=", "CN=" and "DC=" tests below match paths
+                    // that come back with lower-case attribute types.
+                    UsersPath = deObject.Path.ToUpper();
 
                     if (UsersPath != null)
                     {
@@ -485,6 +487,8 @@ namespace PrinoVex.ExportImportMigration
             try
             {
                 TreeNode Folder = usrOU;
+                // Upper-cased so that the tests match lower-case attribute types as well.
+                Path = Path.ToUpper();
 
                 if (Path.Contains("DC="))
                 {
@@ -515,7 +519,7 @@ namespace PrinoVex.ExportImportMigration
                 strNodepath = strNodepath.TrimEnd('\\');
 
                 Folder = GetNodeFromPath(usrOU, strNodepath.ToUpper());
-                TreeNode treenode = new TreeNode(OUName.Replace("OU=", ""));
+                TreeNode treenode = new TreeNode(OUName.Substring(OUName.IndexOf('=') + 1));
                 treenode.ImageIndex = 0;
                 treenode.SelectedImageIndex = 0;
 

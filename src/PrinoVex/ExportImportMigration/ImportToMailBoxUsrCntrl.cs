@@ -449,6 +449,8 @@ namespace PrinoVex.ExportImportMigration
             // Blocks this background thread, not the UI thread, until every queued import has run
             // its finally block.
             resetEvent.WaitOne();
+            // The hidden shares that the search wizard made are removed once the import has ended.
+            ShareDeletion();
             // The control was created on the UI thread, so re-enabling it has to be marshalled
             // there with Invoke.
             this.Invoke(new EnableForm(enableParentForm));

@@ -547,6 +547,12 @@ namespace PrinoVex.ExportImportMigration
 				// if it is missing or nothing can open it, the error is ignored and nothing
 				// happens.
 				exportHelp.StartInfo.FileName=Application.StartupPath + @"\ExchangeExportHelpManual.pdf";
+				// Mono's shell execute does not hand a document to the desktop's opener, xdg-open.
+				if (Environment.OSVersion.Platform == PlatformID.Unix)
+				{
+					exportHelp.StartInfo.Arguments = "\"" + System.IO.Path.Combine(Application.StartupPath, "ExchangeExportHelpManual.pdf") + "\"";
+					exportHelp.StartInfo.FileName = "xdg-open";
+				}
 				exportHelp.Start();
 			}
 			catch(Exception)

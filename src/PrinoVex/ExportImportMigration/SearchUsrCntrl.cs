@@ -60,7 +60,8 @@ namespace PrinoVex.ExportImportMigration
         public TextBox txtPath;
 
         /// <summary>
-        /// Returned by ShareDel. It stays null until button3_Click assigns it.
+        /// Returned by ShareDel. It stays null until button3_Click assigns it from the shares that
+        /// the last page made.
         /// </summary>
         Hashtable htbShareDel;
         private SearchUNCcntrl objSearchUNFileCntrl;
@@ -247,7 +248,7 @@ namespace PrinoVex.ExportImportMigration
                 m_ArryFilesListed= new ArrayList();
                 m_ArryFilesListed = objSearchUNFileCntrl.GetUNCFiles();
 
-                if (objSearchUNFileCntrl.m_hstblSharedel.Count == 0)
+                if (objSearchUNFileCntrl.m_hstblSharedel.Count != 0)
                 {
                     htbShareDel = new Hashtable();
                     htbShareDel = objSearchUNFileCntrl.m_hstblSharedel;

@@ -62,8 +62,10 @@ namespace PrinoVex.ExportMigration
             try
             {
 
-                DirectoryEntry rootDse = new DirectoryEntry("LDAP://rootDSE");
-                DirectoryEntry domainEntry = new DirectoryEntry("LDAP://" + (string)rootDse.Properties["defaultNamingContext"].Value);
+                // Mono cannot bind serverless paths: the workstation's domain is bound instead.
+                string domain = new DomainBrowsing.DomainHelper().GetDomainName();
+                DirectoryEntry rootDse = new DirectoryEntry("LDAP://" + domain);
+                DirectoryEntry domainEntry = new DirectoryEntry("LDAP://" + domain + "/" + (string)rootDse.Properties["defaultNamingContext"].Value);
 
                 TreeNode node = new TreeNode((string)rootDse.Properties["defaultNamingContext"].Value);
                 node.Tag = domainEntry;
