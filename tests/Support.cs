@@ -53,33 +53,35 @@ static class Ui
     }
 
     /// <summary>
-    /// Runs the action; each modal dialog that opens meanwhile goes to onDialog once (message boxes
-    /// with their text, as "caption|text"), which closes it or leaves it to the code. Returns the
-    /// texts of the message boxes, in order.
+    /// Runs the action; message boxes that open meanwhile are answered by onMessage (OK by
+    /// default), and each other modal dialog is offered to onDialog at every tick until it closes
+    /// (or closed at once without onDialog). Returns the texts of the message boxes, in order.
     /// </summary>
     public static List<string> Run(Action action, Func<string, DialogResult> onMessage = null, Action<Form> onDialog = null)
     {
         List<string> messages = new List<string>();
-        HashSet<Form> handled = new HashSet<Form>();
+        HashSet<Form> busy = new HashSet<Form>();
         Timer timer = new Timer();
         timer.Interval = 100;
         timer.Tick += delegate
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!form.Modal || !form.Visible || form.InvokeRequired || handled.Contains(form))
+                if (!form.Modal || !form.Visible || form.InvokeRequired || busy.Contains(form))
                     continue;
-                handled.Add(form);
+                busy.Add(form);
                 if (form.GetType().Name == "MessageBoxForm")
                 {
                     string text = Get<string>(form, "msgbox_text");
                     messages.Add(text);
                     form.DialogResult = onMessage != null ? onMessage(text) : DialogResult.OK;
+                    continue;
                 }
-                else if (onDialog != null)
+                if (onDialog != null)
                     onDialog(form);
                 else
                     form.Close();
+                busy.Remove(form);
             }
         };
         timer.Start();

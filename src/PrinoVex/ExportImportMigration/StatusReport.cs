@@ -28,6 +28,9 @@ namespace PrinoVex.ExportImportMigration
             AddColumns(grdvwCurrent, source);
             AddColumns(grdvwComplete, source);
             this.Text = AppInfo.AppConstants.AppName + (status == 1 ? " - Import Status" : " - Export Status");
+            // The workers report through Invoke, which needs the window; they may start before
+            // the report is shown.
+            this.CreateHandle();
         }
 
         /// <summary>
