@@ -67,21 +67,31 @@ static class Ui
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!form.Modal || !form.Visible || form.InvokeRequired || busy.Contains(form))
+                if (!form.Modal || !form.Visible || busy.Contains(form))
                     continue;
-                busy.Add(form);
                 if (form.GetType().Name == "MessageBoxForm")
                 {
+                    busy.Add(form);
                     string text = Get<string>(form, "msgbox_text");
                     messages.Add(text);
-                    form.DialogResult = onMessage != null ? onMessage(text) : DialogResult.OK;
+                    DialogResult answer = onMessage != null ? onMessage(text) : DialogResult.OK;
+                    // A worker thread's message box is answered on its own thread.
+                    form.BeginInvoke((Action)(() => form.DialogResult = answer));
                     continue;
                 }
-                if (onDialog != null)
-                    onDialog(form);
-                else
-                    form.Close();
-                busy.Remove(form);
+                if (form.InvokeRequired)
+                    continue;
+                busy.Add(form);
+                // Handled after this tick, so that the timer ticks on in the dialogs it opens.
+                Form dialog = form;
+                form.BeginInvoke((Action)(() =>
+                {
+                    if (onDialog != null)
+                        onDialog(dialog);
+                    else
+                        dialog.Close();
+                    busy.Remove(dialog);
+                }));
             }
         };
         timer.Start();

@@ -315,7 +315,8 @@ namespace d
                             // server are set, and mDBUseDefaults makes the store limits apply.
                             user.Properties["mailNickname"].Value = strUserName;
                             user.Properties["homeMDB"].Value = strHomeMDBPath;
-                            user.Properties["mDBUseDefaults"].Value = true;
+                            // Given as text: Mono's DirectoryEntry commits string values only.
+                            user.Properties["mDBUseDefaults"].Value = "TRUE";
                             user.Properties["msExchHomeServerName"].Value = strExchHomeServerName;
                             // Changes are committed for every matching child. Normally only one
                             // child matches, because sAMAccountName is unique in a domain.

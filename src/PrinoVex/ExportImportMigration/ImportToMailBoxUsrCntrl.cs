@@ -560,8 +560,9 @@ namespace PrinoVex.ExportImportMigration
         try
         {
             Application.DoEvents();
-            // Any row marked as selected is removed.
-            foreach (DataGridViewRow dr in dgViewForPSTColl.Rows)
+            // Any row marked as selected is removed. The rows are walked in a copy, since Mono's
+            // row collection refuses to go on after a row is removed from it.
+            foreach (DataGridViewRow dr in new ArrayList(dgViewForPSTColl.Rows))
             {
                 if (dr.Selected)
                 {
