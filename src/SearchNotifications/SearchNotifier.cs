@@ -34,10 +34,10 @@ namespace SearchNotifications
             remove { resultFound -= value; }
         }
         /// <summary>
-        /// Static, so every SearchNotifier shares this one event and any instance's Set wakes all
-        /// their worker threads.
+        /// One event per notifier: a Set wakes only one waiting thread, so a shared event could
+        /// wake another notifier's worker and leave this one's results in its queue.
         /// </summary>
-        private static EventWaitHandle updateEvent = new AutoResetEvent(false);
+        private EventWaitHandle updateEvent = new AutoResetEvent(false);
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SearchNotifier()
         {
