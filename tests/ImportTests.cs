@@ -66,6 +66,9 @@ public class ImportTests
         Ui.Run(() => Ui.Click(page, "btnAddPST_Click"), null, dialog => Ui.Choose(dialog, pst));
         DataGridView grid = Ui.Get<DataGridView>(page, "dgViewForPSTColl");
         grid.Rows[0].Cells[1].Value = name;
+        Ui.Get<CheckBox>(page, "cbGenDupRep").Checked = true;
+        string duplicates = Path.Combine(Application.StartupPath, "Duplicate Report.csv");
+        File.Delete(duplicates);
         List<string> rows = new List<string>();
         bool detailsGiven = false;
         List<string> alerts = Ui.Run(() => Ui.Click(page, "btnImport_Click"), null, dialog =>
@@ -96,6 +99,9 @@ public class ImportTests
         Assert.Contains("Calendar: Annual review", mailbox);
         Assert.Contains("Contacts: Pepper Potts", mailbox);
         Assert.True(File.Exists(saved));
+        // Nothing of the PST stood in the new mailbox before: the report has its header only.
+        Assert.Equal(new[] { "FolderPath,Subject,SenderEmailAddress" }, File.ReadAllLines(duplicates));
+        File.Delete(duplicates);
         Assert.True(form.IsDisposed || !form.Visible);
     }
 

@@ -106,7 +106,8 @@ namespace PrinoVex.ExportImportMigration
             // 
             // lblInfo
             // 
-            this.lblInfo.Location = new Point(12, 12);
+            // The wizard fills its form with this page, below its header picture of 83 pixels.
+            this.lblInfo.Location = new Point(12, 95);
             this.lblInfo.Name = "lblInfo";
             this.lblInfo.Size = new Size(740, 18);
             this.lblInfo.Text = "These PST files are added to the import list when the wizard is closed :";
@@ -115,9 +116,9 @@ namespace PrinoVex.ExportImportMigration
             // 
             this.lstFiles.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.lstFiles.HorizontalScrollbar = true;
-            this.lstFiles.Location = new Point(12, 36);
+            this.lstFiles.Location = new Point(12, 118);
             this.lstFiles.Name = "lstFiles";
-            this.lstFiles.Size = new Size(750, 460);
+            this.lstFiles.Size = new Size(750, 380);
             // 
             // btnClose
             // 

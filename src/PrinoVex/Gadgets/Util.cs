@@ -54,7 +54,8 @@ namespace PrinoVex.Gadgets
 
         /// <summary>
         /// True when another copy of this program already runs. Each copy writes its process id
-        /// and start time to a file in the temporary folder; a later copy finds that process alive.
+        /// and start time to a file in the temporary folder; a later copy finds that process alive,
+        /// started at that time (to the second, as the start time is read back with some jitter).
         /// </summary>
         public static bool checkPrevInstance()
         {
@@ -64,7 +65,7 @@ namespace PrinoVex.Gadgets
             {
                 string[] saved = File.ReadAllText(instanceFile).Split(' ');
                 Process other = Process.GetProcessById(int.Parse(saved[0]));
-                if (other.Id != current.Id && !other.HasExited && other.StartTime.Ticks.ToString() == saved[1])
+                if (other.Id != current.Id && !other.HasExited && Math.Abs(other.StartTime.Ticks - long.Parse(saved[1])) < TimeSpan.TicksPerSecond)
                 {
                     return true;
                 }
