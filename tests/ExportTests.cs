@@ -224,7 +224,7 @@ public class ExportTests
 
             Ui.Click(page, "btnPrevious_Click");
             Assert.Same(tree, form.contentPanel.Controls[0]);
-            Assert.Equal(1, Ui.Get<ArrayList>(tree, "m_objSelectedForExport").Count);
+            Assert.Single(Ui.Get<ArrayList>(tree, "m_objSelectedForExport"));
             Assert.True(Ui.Node(Ui.Get<TreeView>(tree, "tvwExchDomain"), "CORP.LOCAL\\USERS\\JOHN SMITH").Checked);
         }
         finally
