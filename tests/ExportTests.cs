@@ -225,6 +225,7 @@ public class ExportTests
             Ui.Click(page, "btnPrevious_Click");
             Assert.Same(tree, form.contentPanel.Controls[0]);
             Assert.Single(Ui.Get<ArrayList>(tree, "m_objSelectedForExport"));
+            Assert.Single(Ui.Get<TreeView>(tree, "tvwExchDomain").Nodes);
             Assert.True(Ui.Node(Ui.Get<TreeView>(tree, "tvwExchDomain"), "CORP.LOCAL\\USERS\\JOHN SMITH").Checked);
         }
         finally
