@@ -380,4 +380,16 @@ public class ImportTests
         Assert.Equal(pst + " 3 1 1 0 0 0", string.Join(" ", status.grdvwComplete.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value)));
         Assert.Equal(0, status.grdvwCurrent.Rows.Count);
     }
+
+    [Fact]
+    public void AnImportThatFailsLeavesItsRowRunning()
+    {
+        StandIns.FreshExchange();
+        string missing = Path.Combine(StandIns.NewFolder(), "missing", "gone.pst");
+        StatusReport status = new StatusReport(1);
+        status.grdvwCurrent.Rows.Add(missing, "", "", "", "", "", "");
+        new ExchangeMigration.ExchangeMailboxExporter(status).ImportPstFile("jsmith", missing, "SRV1", "corp.local", Admin, "Passw0rd!", "CN=Users");
+        Assert.Equal(1, status.grdvwCurrent.Rows.Count);
+        Assert.Equal(0, status.grdvwComplete.Rows.Count);
+    }
 }
