@@ -87,7 +87,7 @@ namespace ExchangeMigration
 
         private void importFolder(RDOFolder p_rdoSource, RDOFolder p_rdoDestination)
         {
-            int iItemType = p_rdoSource.DefaultItemType >= 0 && p_rdoSource.DefaultItemType < FolderOfItemType.Length ? p_rdoSource.DefaultItemType : 0;
+            int iItemType = itemTypeOf(p_rdoSource);
             int iCount = p_rdoSource.Items.Count;
             for (int i = 1; i <= iCount; i++)
             {
@@ -113,11 +113,19 @@ namespace ExchangeMigration
                 }
                 if (rdoTarget == null)
                 {
-                    int iSubType = rdoSubFolder.DefaultItemType >= 0 && rdoSubFolder.DefaultItemType < FolderOfItemType.Length ? rdoSubFolder.DefaultItemType : 0;
-                    rdoTarget = p_rdoDestination.Folders.Add(rdoSubFolder.Name, FolderOfItemType[iSubType]);
+                    rdoTarget = p_rdoDestination.Folders.Add(rdoSubFolder.Name, FolderOfItemType[itemTypeOf(rdoSubFolder)]);
                 }
                 importFolder(rdoSubFolder, rdoTarget);
             }
+        }
+
+        /// <summary>
+        /// The folder's default item type, 0 mail ... 5 note; any other counts as mail.
+        /// </summary>
+        private static int itemTypeOf(RDOFolder p_rdoFolder)
+        {
+            int iType = p_rdoFolder.DefaultItemType;
+            return iType >= 0 && iType < FolderOfItemType.Length ? iType : 0;
         }
 
         private static bool isDuplicate(RDOMail p_rdoItem, RDOFolder p_rdoFolder)

@@ -265,6 +265,15 @@ namespace Redemption
             return (int)rdoDefaultFolders.olFolderInbox;
         }
 
+        /// <summary>The item type held by folders of the given rdoDefaultFolders number (mail for others).</summary>
+        private static int ItemTypeOf(int folderType)
+        {
+            for (int i = 0; i < ItemTypeOfDefaultFolder.Length; i += 2)
+                if (ItemTypeOfDefaultFolder[i] == folderType)
+                    return ItemTypeOfDefaultFolder[i + 1];
+            return 0;
+        }
+
         internal MessageFolder Find(string name)
         {
             return List.FirstOrDefault(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase));
@@ -284,10 +293,7 @@ namespace Redemption
         {
             if (Find(name) != null)
                 throw new COMException("A folder named " + name + " already exists.");
-            int folderType = Convert.ToInt32(type), itemType = 0;
-            for (int i = 0; i < ItemTypeOfDefaultFolder.Length; i += 2)
-                if (ItemTypeOfDefaultFolder[i] == folderType)
-                    itemType = ItemTypeOfDefaultFolder[i + 1];
+            int itemType = ItemTypeOf(Convert.ToInt32(type));
             string dirName = string.Concat(name.Select(c => Path.GetInvalidFileNameChars().Contains(c) || c == '\\' || c == '%' ? '_' : c));
             string dir = Path.Combine(owner.Dir, dirName);
             for (int n = 1; Directory.Exists(dir); n++)

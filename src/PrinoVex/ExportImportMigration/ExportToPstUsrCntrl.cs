@@ -177,8 +177,7 @@ namespace PrinoVex.ExportImportMigration
                 try
                 {
                     Flags.defaultDomain = AppConstants.LoadingMessage;
-                    System.Threading.Thread thread;
-                    
+
                     // The processing dialog shows while this thread reads the directory. It closes
                     // when Flags.useActiveDirectory turns true, which is set after
                     // InitializeAdSearch. Mono's WinForms does not take a second UI thread, so the

@@ -109,8 +109,9 @@ namespace PrinoVex.ExportImportMigration
                 return;
             try
             {
+                DirectoryInfo objFolder = new DirectoryInfo(p_strUncFolder);
                 ArrayList arrFiles = new ArrayList();
-                foreach (FileInfo objFile in new DirectoryInfo(p_strUncFolder).GetFiles("*." + m_strExtension))
+                foreach (FileInfo objFile in objFolder.GetFiles("*." + m_strExtension))
                 {
                     arrFiles.Add(new ItemDescriptor(objFile.Name, p_strLocalFolder, (int)objFile.Length));
                 }
@@ -121,9 +122,9 @@ namespace PrinoVex.ExportImportMigration
                     objList.SetItems(p_strMachine, arrFiles);
                     m_objNotifier.AddSearchResult(ref objList);
                 }
-                foreach (DirectoryInfo objFolder in new DirectoryInfo(p_strUncFolder).GetDirectories())
+                foreach (DirectoryInfo objSubFolder in objFolder.GetDirectories())
                 {
-                    searchFolder(p_strMachine, p_strUncFolder + objFolder.Name + "\\", p_strLocalFolder + objFolder.Name + "\\");
+                    searchFolder(p_strMachine, p_strUncFolder + objSubFolder.Name + "\\", p_strLocalFolder + objSubFolder.Name + "\\");
                 }
             }
             catch (Exception ex)
