@@ -14,7 +14,8 @@ export EXCHANGE_STANDIN_ROOT=${EXCHANGE_STANDIN_ROOT:-/tmp/exchange-standin}
 rm -rf "$EXCHANGE_STANDIN_ROOT"
 cp -r "$repo/stubs/exchange/mailboxes" "$EXCHANGE_STANDIN_ROOT"
 export DISPLAY=${DISPLAY:-:99}
-if [ ! -e "/tmp/.X11-unix/X${DISPLAY#:}" ]; then
+# A display runs when the pid in its lock file lives; a killed one leaves its lock and socket.
+if ! kill -0 $(cat "/tmp/.X${DISPLAY#:}-lock" 2>/dev/null) 2>/dev/null; then
     Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &
     sleep 1
 fi
