@@ -1,7 +1,8 @@
 #!/bin/sh
 # Builds and starts the program under Xvfb (display :99 unless DISPLAY is set), with every
 # stand-in it needs: the directory of corp.local, a fresh working copy of the Exchange mailboxes,
-# the domain's computers PC01 and PC02, and this machine as workstation ws01.corp.local.
+# the domain's computers PC01 and PC02, this machine as workstation ws01.corp.local, and Internet
+# Explorer (stubs/browser, first on PATH).
 set -e
 repo=$(cd "$(dirname "$0")" && pwd)
 dotnet build "$repo/src" -nologo -v q
@@ -20,5 +21,6 @@ if ! kill -0 $(cat "/tmp/.X${DISPLAY#:}-lock" 2>/dev/null) 2>/dev/null; then
     sleep 1
 fi
 export MONO_IOMAP=all
+export PATH="$repo/stubs/browser:$PATH"
 cd "$repo/src/bin/Debug/net48"
 exec "$repo/stubs/workstation.sh" mono PrinoVex.ExchangeExport.exe

@@ -173,16 +173,27 @@ public class MainWindowTests
         }
     }
 
+    /// <summary>
+    /// Puts first on PATH an executable of the given name that records the argument it is started
+    /// with in the returned file; returns PATH as it was.
+    /// </summary>
+    static string Recorder(string name, out string record)
+    {
+        string bin = StandIns.NewFolder();
+        record = Path.Combine(bin, "opened");
+        File.WriteAllText(Path.Combine(bin, name), "#!/bin/sh\necho \"$1\" >> " + record + "\n");
+        Process.Start("chmod", "+x " + Path.Combine(bin, name)).WaitForExit();
+        string path = Environment.GetEnvironmentVariable("PATH");
+        Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+        return path;
+    }
+
     [Fact]
     public void HelpOpensTheManualThroughTheFileAssociation()
     {
         // A stand-in for the desktop's opener records what it is asked to open.
-        string bin = StandIns.NewFolder();
-        string record = Path.Combine(bin, "opened");
-        File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + record + "\n");
-        Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
-        string path = Environment.GetEnvironmentVariable("PATH");
-        Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+        string record;
+        string path = Recorder("xdg-open", out record);
         MainForm form = Open();
         try
         {
@@ -194,6 +205,27 @@ public class MainWindowTests
             Assert.Equal(new[] { manual, manual, manual }, File.ReadAllLines(record));
             // The manual ships beside the built program.
             Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExchangeExportHelpManual.pdf")));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("PATH", path);
+            Close(form);
+        }
+    }
+
+    [Fact]
+    public void ChatMeNowStartsInternetExplorerWithTheChatAddress()
+    {
+        string record;
+        string path = Recorder("IExplore.exe", out record);
+        MainForm form = Open();
+        try
+        {
+            List<string> asked = Ui.Run(() => Ui.Get<ToolStripItem>(form, "toolStripButton4").PerformClick());
+            Ui.Pump(3000, () => File.Exists(record));
+            Assert.Equal(new[] { "http://messenger.providesupport.com/messenger/ACCOUNT_ID.html" }, File.ReadAllLines(record));
+            Assert.Empty(asked);
+            Assert.True(form.Visible);
         }
         finally
         {
