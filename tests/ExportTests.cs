@@ -194,6 +194,21 @@ public class ExportTests
     }
 
     [Fact]
+    public void DeleteAfterExportWithTheDateFilterDeletesTheMailsInRangeBehindOneOutOfRange()
+    {
+        List<string> completed;
+        List<string> pst = ExportOne("jsmith", "JOHN SMITH", false, out completed, page =>
+        {
+            Ui.Get<CheckBox>(page, "chkFilterByDate").Checked = true;
+            Ui.Get<DateTimePicker>(page, "dtpStart").Value = new DateTime(2026, 11, 3);
+            Ui.Get<DateTimePicker>(page, "dtpEnd").Value = new DateTime(2026, 11, 4);
+            Ui.Get<CheckBox>(page, "chkDeleteAfterExport").Checked = true;
+        });
+        Assert.Contains("Inbox: Weekly report 3 for John Smith", pst);
+        Assert.Contains("Inbox: Weekly report 1 for John Smith; Weekly report 2 for John Smith; Weekly report 4 for John Smith", StandIns.MailboxContents("jsmith"));
+    }
+
+    [Fact]
     public void TheDemoVersionExportsAtMostFiftyMailsOfAFolder()
     {
         List<string> completed;

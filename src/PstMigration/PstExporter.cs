@@ -1799,6 +1799,8 @@ namespace PstMigration
                 // trial cap applies per folder. It is separate from the mailCount field, which
                 // keeps growing across all folders.
                 int mailcount = 1;
+                // Mails left in the folder because they fall outside the date range.
+                int skippedCount = 0;
 
                 int rdoFolderMailCount = rdoFolder.Items.Count;
 
@@ -1809,13 +1811,13 @@ namespace PstMigration
                         try
                         {
                             RDOMail rdoMail = null;
-                            // In delete mode every handled mail is hard-deleted, so the next
-                            // unhandled one moves to the front and GetFirst picks it up. The loop
-                            // still runs the original count of times (rdoFolderMailCount), not the
-                            // current one.
+                            // In delete mode every exported mail is hard-deleted, while a mail
+                            // outside the date range stays at the front, so the next unhandled one
+                            // is the first after those skipped. The loop still runs the original
+                            // count of times (rdoFolderMailCount), not the current one.
                             if (deleteMode == 1)
                             {
-                                rdoMail = rdoFolder.Items.GetFirst();
+                                rdoMail = rdoFolder.Items[skippedCount + 1];
                             }
                             else
                             {
@@ -1832,7 +1834,10 @@ namespace PstMigration
                                     // DateTime.Parse rejects throws, and the per-item catch logs
                                     // and skips that item.
                                     if (!(rdoMail.ReceivedTime >= DateTime.Parse(StartDate) && rdoMail.ReceivedTime <= DateTime.Parse(EndDate)))
+                                    {
+                                        skippedCount++;
                                         continue;
+                                    }
                                 }
                                 if (isDemo)
                                 {

@@ -336,11 +336,6 @@ namespace Redemption
             return this[index];
         }
 
-        public RDOMail GetFirst()
-        {
-            return List.FirstOrDefault();
-        }
-
         /// <summary>A new item of the given type (0 mail ... 5 note), written to the folder by Save.</summary>
         public RDOMail Add(object type)
         {

@@ -95,7 +95,6 @@ namespace Redemption
     {
         int Count { get; }
         RDOMail this[int index] { get; }
-        RDOMail GetFirst();
         RDOMail Add(object type);
     }
 
