@@ -208,6 +208,71 @@ public class ExportTests
         Assert.Contains("Inbox: Weekly report 1 for John Smith; Weekly report 2 for John Smith; Weekly report 4 for John Smith", StandIns.MailboxContents("jsmith"));
     }
 
+    /// <summary>Logs on to a mailbox of the working copy and runs the action on one of its top folders.</summary>
+    static void InFolder(string alias, string folderName, Action<RDOFolder> action)
+    {
+        RDOSession session = new RDOSessionClass();
+        session.LogonExchangeMailbox("SRV1", alias);
+        try
+        {
+            action(session.Stores[1].IPMRootFolder.Folders.Cast<RDOFolder>().Single(f => f.Name == folderName));
+        }
+        finally
+        {
+            session.Logoff();
+        }
+    }
+
+    static void AddMail(string alias, string folderName, string messageClass, string subject)
+    {
+        InFolder(alias, folderName, folder =>
+        {
+            RDOMail mail = folder.Items.Add(0);
+            mail.MessageClass = messageClass;
+            mail.Subject = subject;
+            mail.Save();
+        });
+    }
+
+    [Fact]
+    public void TheExportChangesNoMailOfTheMailboxAndDeletesOnlyTheMailsItCopied()
+    {
+        List<string> completed;
+        ExportOne("jsmith", "JOHN SMITH", false, out completed, page => AddMail("jsmith", "Drafts", "IPM.Note", "Unfinished"));
+        bool sent = true;
+        InFolder("jsmith", "Drafts", drafts => sent = drafts.Items[1].Sent);
+        Assert.False(sent);
+
+        // A meeting request is copied through import.msg beside the program, which cannot be
+        // written while a folder stands in its place.
+        string msg = Path.Combine(Application.StartupPath, "import.msg");
+        File.Delete(msg);
+        Directory.CreateDirectory(msg);
+        try
+        {
+            ExportOne("jsmith", "JOHN SMITH", false, out completed, page =>
+            {
+                AddMail("jsmith", "Inbox", "IPM.Schedule.Meeting.Request", "Planning meeting");
+                Ui.Get<CheckBox>(page, "chkDeleteAfterExport").Checked = true;
+            });
+        }
+        finally
+        {
+            Directory.Delete(msg);
+        }
+        Assert.Contains("Inbox: Planning meeting", StandIns.MailboxContents("jsmith"));
+    }
+
+    [Fact]
+    public void ADumpsterSubfolderIsGivenUpWhenTheDumpsterFolderIsMissing()
+    {
+        PstMigration.PstExporter exporter = new PstMigration.PstExporter(new StatusReport(0));
+        System.Threading.Thread thread = new System.Threading.Thread(() => Ui.Call(exporter, "createDumpsterSubFolder", "Inbox"));
+        thread.IsBackground = true;
+        thread.Start();
+        Assert.True(thread.Join(5000));
+    }
+
     [Fact]
     public void TheDemoVersionExportsAtMostFiftyMailsOfAFolder()
     {
@@ -260,6 +325,9 @@ public class ExportTests
         RDOMail mail = inbox.Folders.Add("East\\West", rdoDefaultFolders.olFolderInbox).Items.Add(0);
         mail.Subject = "Across";
         mail.Save();
+        mail = inbox.Folders.Add("JOHN SMITH notes", rdoDefaultFolders.olFolderInbox).Folders.Add("Sub", rdoDefaultFolders.olFolderInbox).Items.Add(0);
+        mail.Subject = "Deep";
+        mail.Save();
         session.Logoff();
         string folder = StandIns.NewFolder();
         PstMigration.PstExporter exporter = new PstMigration.PstExporter(new StatusReport(0));
@@ -270,6 +338,8 @@ public class ExportTests
         // so "East\West" becomes the folder West inside East.
         Assert.Contains("Inbox\\Plans 50% / Q1: ", pst);
         Assert.Contains("Inbox\\East\\West: Across", pst);
+        // The PST is named JOHN SMITH too; the folder keeps its whole name and its subfolder.
+        Assert.Contains("Inbox\\JOHN SMITH notes\\Sub: Deep", pst);
     }
 
     [Fact]

@@ -194,7 +194,7 @@ namespace PstMigration
                 logonMailbox = logonName;
                 pstPath = strPstPath;
                 // The PST must exist first, because the Dumpster folder and every export write
-                // into rdoPstStore. If createPst fails, nothing else runs.
+                // into rdoPstStore. If createPst fails, only its session is logged off.
                 bool status = createPst(logonUser);
                 if (status)
                 {
@@ -230,6 +230,11 @@ namespace PstMigration
                     // Release comes last, after Logoff, because Logoff still needs the session
                     // objects.
                     releaseResources();
+                }
+                else if (rdoSe != null && rdoSe.LoggedOn)
+                {
+                    // The PST could not be added after the logon, so the session ends here.
+                    rdoSe.Logoff();
                 }
             }
             catch (Exception ex)
@@ -423,8 +428,9 @@ namespace PstMigration
                         catch (Exception)
                         {
                             // If Add throws, the part is looked up by its path instead, since a
-                            // folder of that name may already exist.
-                            rdoFolderIn = rdoSe.GetFolderFromPath(newPath);
+                            // folder of that name may already exist; the path gets back its store
+                            // name.
+                            rdoFolderIn = rdoSe.GetFolderFromPath(newPath.Insert(2, rdoPstStore.Name));
                         }
                     }
                     // If both the create and the lookup fail, fol becomes null. The next part then
@@ -465,9 +471,10 @@ namespace PstMigration
                     RDOFolder2 subFolder = (RDOFolder2)folder.Folders[i];
                     string name = subFolder.Name;
                     string FolderPath1 = subFolder.FolderPath;
-                    // The store name is removed wherever it occurs in the path, which turns
-                    // "\\Store\Inbox" into "\\\Inbox" for comparison with the built path.
-                    FolderPath1 = FolderPath1.Replace(rdoPstStore.Name, "");
+                    // The store name at the head of the path is removed, which turns
+                    // "\\Store\Inbox" into "\\\Inbox" for comparison with the built path; a
+                    // folder name holding the store name keeps it.
+                    FolderPath1 = FolderPath1.Remove(FolderPath1.IndexOf(rdoPstStore.Name, StringComparison.Ordinal), rdoPstStore.Name.Length);
                     // Subfolder names are escaped the same way as the requested name, "%" first,
                     // so both sides compare in escaped form.
                     name = name.Replace("%", @"%25");
@@ -714,8 +721,10 @@ namespace PstMigration
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                logger.Error("ExportToPst Class getExportItemCount() : " + ex.Message);
+                logger.Error("Stack Strace ::" + ex.StackTrace);
             }
         }
 
@@ -1678,7 +1687,8 @@ namespace PstMigration
                     pstFoldName = "Deleted Items";
                 }
                 // The destination is cleared so that a failed create leaves null, not the previous
-                // folder. copyMail then fails for every mail in this folder and only logs.
+                // folder. copyMail then fails for every mail in this folder, and none is counted
+                // or deleted.
                 rdoDestinationFolder = null;
 
                 if (rdoDestinationFolder == null)
@@ -1703,11 +1713,11 @@ namespace PstMigration
                         string tstPath1 = null;
                         rdoMailFolder = null;
                         tstPath1 = stFullFolderName;
-                        // Here the substring "Trash" is replaced anywhere in the path, so
-                        // "Trashcan\X" becomes "Deleted Itemscan\X".
+                        // Here every part named exactly "Trash" is mapped, so "Trash\X" becomes
+                        // "Deleted Items\X" and "Trashcan\X" stays.
                         if (tstPath1.Contains("Trash"))
                         {
-                            tstPath1 = tstPath1.Replace("Trash", "Deleted Items");
+                            tstPath1 = string.Join("\\", Array.ConvertAll(tstPath1.Split('\\'), part => part == "Trash" ? "Deleted Items" : part));
                         }
                         // The full relative path is rebuilt under the PST root, creating each
                         // missing level as a mail folder.
@@ -1862,13 +1872,16 @@ namespace PstMigration
                                     {
  
                                         // The delete comes after the copy, so a mail is only
-                                        // removed once copyMail has been called for it. A failed
-                                        // delete is logged and the loop carries on.
+                                        // removed once copyMail has copied it; a failed copy
+                                        // throws past it. A failed delete is logged and the loop
+                                        // carries on.
                                         rdoMail.Delete(HardDelete);
 
                                     }
                                     catch (Exception ex)
                                     {
+                                        // The mail stays in the folder, in front of the next one.
+                                        skippedCount++;
                                         logger.Error("ExportToPst Class ExportMails() deleting mails from exchange: " + ex.Message);
                                         logger.Error("Stack Strace ::" + ex.StackTrace);
 
@@ -1878,6 +1891,8 @@ namespace PstMigration
                         }
                         catch (Exception ex)
                         {
+                            // A mail that failed stays in the folder, in front of the next one.
+                            skippedCount++;
                             logger.Error("ExportToPst Class ExportMails() For Loop Mails Iteration: " + ex.Message);
                             logger.Error("Stack Strace ::" + ex.StackTrace);
                         }
@@ -1947,13 +1962,16 @@ namespace PstMigration
             RDOFolder rdoDumFol = null;
             try
             {
+                // Read before the loop, so that a missing Dumpster folder throws here and is not
+                // retried under another name.
+                RDOFolders rdoDumFolders = rdoDFDumpsterFolder.Folders;
                 do
                 {
                     try
                     {
                         // Add throws when the name cannot be created, for example when a sibling
                         // with that name already exists.
-                        rdoDumFol = rdoDFDumpsterFolder.Folders.Add(p, (int)rdoDefaultFolders.olFolderInbox);
+                        rdoDumFol = rdoDumFolders.Add(p, (int)rdoDefaultFolders.olFolderInbox);
                         if (rdoDumFol != null)
                         {
                             isCreated = true;
@@ -2016,11 +2034,11 @@ namespace PstMigration
                     }
                     else
                     {
-                        // The source item itself is marked Sent and saved in the mailbox before
-                        // CopyTo. This changes the source mailbox even when nothing is deleted.
-                        sourceMail.Sent = true;
-                        sourceMail.Save();
-                        sourceMail.CopyTo(rdoDestinationFolder2);
+                        // The copy in the PST is marked Sent and saved; the item in the mailbox is
+                        // left as it is.
+                        destMal = (RDOMail)sourceMail.CopyTo(rdoDestinationFolder2);
+                        destMal.Sent = true;
+                        destMal.Save();
                     }
                      
                 
@@ -2028,6 +2046,8 @@ namespace PstMigration
             catch (Exception ex)
             {
                 logger.Error("ExportToPst    ->  copyMail    ->  " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                // The caller must not count or delete a mail that was not copied.
+                throw;
             }
         }
          
