@@ -40,7 +40,7 @@ public class ExportPageTests
             TreeView tree = Ui.Get<TreeView>(page, "tvwExchDomain");
             Assert.Equal(new[] { "CORP.LOCAL" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(new[] { "Sales", "USERS" }, Children(tree, "CORP.LOCAL"));
-            // Nora Mailless has no mailbox.
+            // Nora Mailless and Ida Lane have no mailbox.
             Assert.Equal(new[] { "BRUCE WAYNE", "JOHN SMITH", "MARY JONES" }, Children(tree, "CORP.LOCAL\\USERS"));
             Assert.Equal(new[] { "CLARK KENT", "East", "PETER PARKER" }, Children(tree, "CORP.LOCAL\\Sales"));
             Assert.Equal(new[] { "ANNA LEE", "DIANA PRINCE" }, Children(tree, "CORP.LOCAL\\Sales\\East"));

@@ -325,18 +325,20 @@ public class ImportTests
     }
 
     [Fact]
-    public void TheValidatorMatchesAStoreByAnyPartOfHomeMdbAndTellsAMissingFolder()
+    public void TheValidatorMatchesAStoreByItsWholeNameAndTellsAMissingFolder()
     {
         ExchangeValidation.ExchangeValidator validator = new ExchangeValidation.ExchangeValidator();
-        Assert.Equal("NO_ERROR", validator.ValidateExchange("SRV1", "corp.local", "Sales", Admin, "Passw0rd!", "Users"));
+        Assert.Equal("NO_ERROR", validator.ValidateExchange("SRV1", "corp.local", "Sales Database", Admin, "Passw0rd!", "Users"));
         Assert.StartsWith("CN=Sales Database,", validator.HomeMdb);
         Assert.Equal("/o=Corp/ou=First Administrative Group/cn=Configuration/cn=Servers/cn=SRV1", validator.HomeServerName);
-        Assert.Equal("MAILSTORE_NAME_NOT_FOUND", validator.ValidateExchange("SRV1", "corp.local", "Public Store", Admin, "Passw0rd!", "Users"));
+        // Part of a store's name, or a container on the path behind it, is no store.
+        foreach (string store in new[] { "Public Store", "Sales", "First Storage Group" })
+            Assert.Equal("MAILSTORE_NAME_NOT_FOUND", validator.ValidateExchange("SRV1", "corp.local", store, Admin, "Passw0rd!", "Users"));
         Assert.Equal("DOMAIN_NAME_INVALID", validator.ValidateExchange("SRV1", "corp.local", "Sales", Admin, "Passw0rd!", "OU=Nowhere"));
     }
 
     [Fact]
-    public void AnExistingUserGetsTheMailboxAttributesOnlyWhenItHasNoMailbox()
+    public void AnExistingUserGetsTheMailboxAttributesOnlyWhenItHasNoMailboxAndAFailureIsTold()
     {
         PrinoVex.ExportImportMigration.ExchangeInfoClass info = new PrinoVex.ExportImportMigration.ExchangeInfoClass();
         info.m_strDomainName = "corp.local";
@@ -346,12 +348,15 @@ public class ImportTests
         info.m_strUserOUPath = "CN=Users";
         info.m_strHomeMDBPath = "CN=Sales Database,CN=First Storage Group,CN=InformationStore,CN=SRV1";
         info.m_strExchHomeServerName = "/o=Corp/cn=SRV1";
-        new d.CreateActiveDirUser().CreateMailboxForUser(info, "nmailless");
-        new d.CreateActiveDirUser().CreateMailboxForUser(info, "jsmith");
+        Assert.True(new d.CreateActiveDirUser().CreateMailboxForUser(info, "nmailless"));
+        // Ida Lane, before John Smith, has a mail address but no mailNickname.
+        Assert.True(new d.CreateActiveDirUser().CreateMailboxForUser(info, "jsmith"));
         DirectoryEntry nora = User("Nora Mailless", "CN=Users");
         Assert.Equal(new object[] { "nmailless", info.m_strHomeMDBPath, info.m_strExchHomeServerName },
             new[] { "mailNickname", "homeMDB", "msExchHomeServerName" }.Select(a => nora.Properties[a].Value));
         Assert.StartsWith("CN=Mailbox Database,", (string)User("John Smith", "CN=Users").Properties["homeMDB"].Value);
+        info.m_strUserOUPath = "OU=Nowhere";
+        Assert.False(new d.CreateActiveDirUser().CreateMailboxForUser(info, NewName()));
     }
 
     [Fact]

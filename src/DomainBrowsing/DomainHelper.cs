@@ -118,14 +118,14 @@ namespace DomainBrowsing
                 string[] thestring;
                 char[] punctuation = { '.'};
                 thestring = temp.Split(punctuation);
+                // Built anew on each call.
+                this.m_strDomain = null;
                 for(int i=0;i<thestring.Length;i++)
                 {
                     // Parts equal to the first label are skipped, so a later label with the same
                     // text as the host name is dropped too.
                     if(thestring[i] != thestring[0])
                     {   
-                        // The value is added to m_strDomain, so a second call appends the domain
-                        // again.
                         this.m_strDomain = this.m_strDomain+ thestring[i].ToString() + '.';
                     }
                 }

@@ -45,11 +45,11 @@ namespace ExchangeMigration
         }
 
         /// <summary>
-        /// Makes the directory user of the mailbox the PST file goes into.
+        /// Makes the directory user of the mailbox the PST file goes into; false when it could not.
         /// </summary>
-        public void CreateActiveDirUser(ExchangeInfoClass p_objExchangeInfoClass, string p_strPstPath, string p_strMailboxName)
+        public bool CreateActiveDirUser(ExchangeInfoClass p_objExchangeInfoClass, string p_strPstPath, string p_strMailboxName)
         {
-            new d.CreateActiveDirUser().CreateMailboxForUser(p_objExchangeInfoClass, p_strMailboxName);
+            return new d.CreateActiveDirUser().CreateMailboxForUser(p_objExchangeInfoClass, p_strMailboxName);
         }
 
         /// <summary>

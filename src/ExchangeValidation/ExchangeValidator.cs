@@ -65,6 +65,9 @@ namespace ExchangeValidation
 				var objSearcher = new DirectorySearcher(entryDomain);
 
 				objSearcher.Filter = "(&(objectClass=user)(objectcategory=person))";
+				// Paged, so that a domain with more users than the server returns at once is read
+				// whole.
+				objSearcher.PageSize = 1000;
 				colUsers = objSearcher.FindAll();
 			}
 			catch (Exception ex)
@@ -116,14 +119,14 @@ namespace ExchangeValidation
 					{
 						strDSHomeMDB = null;
 
-						// A mail-enabled user missing cn, mailNickname or homeMDB throws here and
-						// ends the whole search with an error code, unlike the per-user catch in
-						// the other queries.
+						// A user with a mail value but no mailNickname or homeMDB (no mailbox)
+						// reads as empty text and does not match.
 						var user_Name = entryUser.Properties["cn"].Value.ToString();
-						var Mail_Nick_Name = entryUser.Properties["mailNickname"].Value.ToString();
-						strDSHomeMDB = entryUser.Properties["homeMDB"].Value.ToString();
-						// the mailstore name found from this execution will be cross checked with the given mailstore name.
-						if (strDSHomeMDB.Contains(strMailDBName) && blnFound == false)
+						var Mail_Nick_Name = Convert.ToString(entryUser.Properties["mailNickname"].Value);
+						strDSHomeMDB = Convert.ToString(entryUser.Properties["homeMDB"].Value);
+						// the mailstore name found from this execution will be cross checked with the given mailstore name:
+						// the first RDN of homeMDB, as in the other queries.
+						if (strDSHomeMDB.Split(',')[0].Equals("CN=" + strMailDBName, StringComparison.OrdinalIgnoreCase) && blnFound == false)
 						{
 							blnFound = true;
 
@@ -296,6 +299,7 @@ namespace ExchangeValidation
 				// Creating Directory Searcher for the Server
 				var objSearcher = new DirectorySearcher(entryDomain);
 				objSearcher.Filter = "(&(objectClass=user)(objectcategory=person))";
+				objSearcher.PageSize = 1000;
 				var colUsers = objSearcher.FindAll();
 				// Fetching users and Mailstore.
 				foreach (SearchResult result in colUsers)

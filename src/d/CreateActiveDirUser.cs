@@ -42,14 +42,15 @@ namespace d
         /// <summary>
         /// Each call copies the current Exchange settings into the fields, then creates the account
         /// if it is missing, or adds mailbox attributes to an existing account that has no mail
-        /// address.
+        /// address. Returns false when the account or its mailbox attributes could not be written.
         /// </summary>
-        public void CreateMailboxForUser(ExchangeInfoClass p_objExchangeInfoClass, 
+        public bool CreateMailboxForUser(ExchangeInfoClass p_objExchangeInfoClass, 
             string p_strUserAlias)
         {
             try
             {
-                string m_strUserAlias = null;
+                // Set to null below when the account or its mailbox attributes were not written.
+                string m_strUserAlias = p_strUserAlias;
 
                 strDomainName = p_objExchangeInfoClass.m_strDomainName;
 
@@ -94,18 +95,20 @@ namespace d
                     if (!(searchMailboxForUser(strUserOUPath, p_strUserAlias)))
                     {
                         // creating the mailobox against the selected user
-                        createMailBoxForExistingUser(strUserOUPath, p_strUserAlias);
-
-                        m_strUserAlias = p_strUserAlias;
+                        if (!createMailBoxForExistingUser(strUserOUPath, p_strUserAlias))
+                        {
+                            m_strUserAlias = null;
+                        }
                     }
                 }
+                return m_strUserAlias != null;
             }
             catch (Exception ex)
             {
-                // All directory failures are logged and swallowed, so the caller cannot tell
-                // whether the account or mailbox was created.
+                // Directory failures are logged, and the caller is told by the result.
                 Logger.Error("CreateMailbox class -> createActiveDirUser() : " + ex.Message);
                 Logger.Error("Stack Strace ::" + ex.StackTrace);
+                return false;
             }
         }
 
@@ -149,7 +152,7 @@ namespace d
                     // mailbox never match. The comparison here is case-sensitive.
                     if (user.Properties["mail"].Value != null)
                     {
-                        if (user.Properties["mailNickname"].Value.ToString() == p_strDomainUser)
+                        if (Convert.ToString(user.Properties["mailNickname"].Value) == p_strDomainUser)
                         {
                             isUserExist = true;
                         }
@@ -201,8 +204,9 @@ namespace d
                     if (user.Properties["mail"].Value != null)
                     {
                         // A user counts as having a mailbox only when it has a mail value and its
-                        // mailNickname matches the alias, ignoring case.
-                        if ((user.Properties["mailNickname"].Value.ToString()).ToUpper() == p_strDomainUser.ToUpper())
+                        // mailNickname matches the alias, ignoring case; a missing mailNickname
+                        // reads as empty text.
+                        if ((Convert.ToString(user.Properties["mailNickname"].Value)).ToUpper() == p_strDomainUser.ToUpper())
                         {
                             isMailBoxExists = true;
                         }
@@ -276,8 +280,9 @@ namespace d
         /// <param name="p_strDomainUser">
         /// containes the domain user.
         /// </param>
-        private void createMailBoxForExistingUser(string p_strUserUnitName, string p_strDomainUser)
+        private bool createMailBoxForExistingUser(string p_strUserUnitName, string p_strDomainUser)
         {
+            bool isUpdated = false;
             string strUserName = null;
             string strOUName = null;
             string strOrgUnit = null;
@@ -321,6 +326,7 @@ namespace d
                             // Changes are committed for every matching child. Normally only one
                             // child matches, because sAMAccountName is unique in a domain.
                             user.CommitChanges();
+                            isUpdated = true;
                         }
                     }
 
@@ -332,6 +338,7 @@ namespace d
                 Logger.Error("CreateMailbox class -> createMailBoxUser() : " + ex.Message);
                 Logger.Error("Stack Strace ::" + ex.StackTrace);
             }
+            return isUpdated;
         }
 
         /// <summary>
@@ -344,6 +351,7 @@ namespace d
         {
             string p_strCN = null;
             string p_strUserUnitName = null;
+            string strCreatedAlias = null;
             string strOrgUnit = null;
             string strDomainName = null;
 
@@ -381,6 +389,9 @@ namespace d
                 // The object must be committed first so that it exists on the server before
                 // SetPassword can be invoked on it.
                 newUser.CommitChanges();
+                // The account exists from here on, with its mailbox attributes, even if setting its
+                // password or enabling it below fails.
+                strCreatedAlias = p_strUserUnitName;
                 // The account gets a random password that no one is told. It is set before
                 // enabling so that password policy allows the account to be enabled.
                 newUser.Invoke("SetPassword", new object[] { createRandomPassword() });
@@ -395,8 +406,8 @@ namespace d
                 Logger.Error("Stack Strace ::" + ex.StackTrace);
             }
 
-            // The alias is returned even when creation failed, because errors are only logged.
-            return p_strUserUnitName;
+            // Null when the account was not created.
+            return strCreatedAlias;
         }
 
         /// <summary>

@@ -377,16 +377,17 @@ namespace PrinoVex.ExportImportMigration
             m_objExchInfoClass.m_strExchHomeServerName = objExchDtlsFrm.m_strExchHomeServerName;
             Application.DoEvents();
 
+            bool bCreated = true;
             foreach (DataGridViewRow dr in dgViewForPSTColl.Rows)
             {
                 // A new exporter is made for each row, and it reports to the status form field as
                 // it stands at this point.
                 ExchangeMailboxExporter objMailBoxExporter = new ExchangeMailboxExporter(m_objStsRpt);
-                objMailBoxExporter.CreateActiveDirUser(m_objExchInfoClass, dr.Cells[0].Value.ToString(), dr.Cells[1].Value.ToString());
+                bCreated &= objMailBoxExporter.CreateActiveDirUser(m_objExchInfoClass, dr.Cells[0].Value.ToString(), dr.Cells[1].Value.ToString());
 
             }
-            // This is shown after the loop without checking each CreateActiveDirUser result.
-            MessageBox.Show("User's Created successfully in the Active Directory !!", AppConstants.AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            // Success is told only when every user was written.
+            MessageBox.Show(bCreated ? "User's Created successfully in the Active Directory !!" : "Unable to create the user's in the Active Directory.", AppConstants.AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             btnPreview.Enabled = true;
             Application.DoEvents();
         }
@@ -1022,10 +1023,12 @@ namespace PrinoVex.ExportImportMigration
 
                 CreateActiveDirUser objMailBoxCreation = new CreateActiveDirUser();
                 // Mailboxes are created one at a time on the UI thread, with DoEvents calls
-                // between steps keeping the status form responsive.
-                objMailBoxCreation.CreateMailboxForUser(m_objExchInfoClass, dr.Cells[1].Value.ToString());
+                // between steps keeping the status form responsive. Only a user that was written
+                // is marked successful.
+                bool bCreated = objMailBoxCreation.CreateMailboxForUser(m_objExchInfoClass, dr.Cells[1].Value.ToString());
                 Application.DoEvents();
-                updateCreateUserStatus(dr.Cells[1].Value.ToString());
+                if (bCreated)
+                    updateCreateUserStatus(dr.Cells[1].Value.ToString());
                 Application.DoEvents();
             }
 
