@@ -162,9 +162,12 @@ public class ExportPageTests
                     levels.Add(string.Join(",", node.Nodes.Cast<TreeNode>().Select(n => n.Text)));
                     node = node.Nodes[0];
                 }
+                // Selected again, the root lists its units once.
+                tree.SelectedNode = tree.Nodes[0];
+                levels.Add(string.Join(",", tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
                 dialog.Close();
             });
-            Assert.Equal(new[] { "DC=corp,DC=local", "Sales", "East" }, levels);
+            Assert.Equal(new[] { "DC=corp,DC=local", "Sales", "East", "Sales" }, levels);
         }
         finally
         {

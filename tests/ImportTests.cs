@@ -159,6 +159,14 @@ public class ImportTests
             Assert.Equal(new[] { "Demo version allows only 1 PST file to import." }, alerts);
             Assert.Equal(new[] { first + "|<Enter Mailbox Name>" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value));
 
+            // Adjacent rows go together.
+            grid.Rows.Add(second, "<Enter Mailbox Name>");
+            grid.Rows.Add("/a/third.pst", "<Enter Mailbox Name>");
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            grid.Rows[1].Selected = true;
+            Ui.Click(page, "btnRemove_Click");
+            Assert.Equal(new[] { "/a/third.pst" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
             grid.Rows[0].Selected = true;
             Ui.Click(page, "btnRemove_Click");
             Assert.Equal(0, grid.Rows.Count);
@@ -199,7 +207,12 @@ public class ImportTests
             Assert.Equal(new[] { "Please enter only alphabets from {A to Z} or {a to z}", "Please enter only alphabets from {A to Z} or {a to z}",
                 "Please enter only alphabets from {A to Z} or {a to z}", "Mailbox named \"jsmith\" already added in the list" }, alerts);
             alerts = Ui.Run(() => Ui.Click(page, "btnImport_Click"));
-            Assert.Equal(new[] { "Please enter unique mailbox names to proceed further." }, alerts);
+            // A later edit of another row leaves the two names as they are.
+            grid.Rows.Add("/a/three.pst", "bwayne");
+            grid.CurrentCell = grid.Rows[2].Cells[1];
+            Ui.Call(page, "dgViewForPSTColl_CellEndEdit", grid, new DataGridViewCellEventArgs(1, 2));
+            alerts.AddRange(Ui.Run(() => Ui.Click(page, "btnImport_Click")));
+            Assert.Equal(new[] { "Please enter unique mailbox names to proceed further.", "Please enter unique mailbox names to proceed further." }, alerts);
             grid.Rows[1].Cells[1].Value = "mjones";
             Ui.Call(page, "dgViewForPSTColl_CellEndEdit", grid, new DataGridViewCellEventArgs(1, 1));
             alerts = Ui.Run(() => Ui.Click(page, "btnImport_Click"));
@@ -294,6 +307,10 @@ public class ImportTests
             server.Text = "SRV2";
             Ui.Call(details, "txtServerName_KeyDown", server, new KeyEventArgs(Keys.D2));
             Assert.Equal("", Ui.Get<TextBox>(details, "txtDomain").Text);
+            // A file that does not read as the saved details is closed again.
+            File.WriteAllText(file, "not the saved details");
+            Ui.Call(details, "txtServerName_KeyDown", server, new KeyEventArgs(Keys.D2));
+            Assert.False(StandIns.HeldOpen(Path.GetFileName(file)));
         }
         finally
         {

@@ -117,6 +117,7 @@ public class MainWindowTests
                 Ui.Get<Button>(dialog, "btnCancel").PerformClick();
             });
             Assert.Contains("Information  :: " + line, shown);
+            Assert.False(StandIns.HeldOpen(Path.GetFileName(log)));
         }
         finally
         {

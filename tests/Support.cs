@@ -226,6 +226,16 @@ static class StandIns
         }
     }
 
+    /// <summary>Whether this process holds a file of the given name open.</summary>
+    public static bool HeldOpen(string fileName)
+    {
+        ProcessStartInfo info = new ProcessStartInfo("ls", "-l /proc/" + Process.GetCurrentProcess().Id + "/fd");
+        info.UseShellExecute = false;
+        info.RedirectStandardOutput = true;
+        using (Process ls = Process.Start(info))
+            return ls.StandardOutput.ReadToEnd().Contains(fileName);
+    }
+
     public static List<string> MailboxContents(string alias)
     {
         RDOSession session = new RDOSessionClass();

@@ -198,6 +198,8 @@ namespace PrinoVex.ExportImportMigration
                         MessageBox.Show("MailStore Name does not exist.", AppConstants.AppName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         MaiboxDtlsFrm frmExch = new MaiboxDtlsFrm();
                         frmExch.ShowDialog();
+                        // Its fields stay readable once the closed dialog is disposed.
+                        frmExch.Dispose();
                         // Cancelling the alternate store dialog keeps this form open and leaves
                         // m_bIsSuccessfull false.
                         if (frmExch.m_bCancelForm == true)
@@ -336,7 +338,11 @@ namespace PrinoVex.ExportImportMigration
                     // Deserialization goes through SerializationImportBinder, so a settings file
                     // naming any type other than SerializationImport throws a
                     // SerializationException here, which the catch below logs.
-                    obj = (SerializationImport)bf.Deserialize(fs);
+                    // The stream is closed once read, also when Deserialize throws.
+                    using (fs)
+                    {
+                        obj = (SerializationImport)bf.Deserialize(fs);
+                    }
                     strServerName = obj.StrSrzServerName;
 
                     // Saved values are prefilled only when the typed server name matches the saved
@@ -365,10 +371,6 @@ namespace PrinoVex.ExportImportMigration
                     // collection is built on every key press, so suggestions never pile up.
                     acsc.Add(strServerName);
                     txtServerName.AutoCompleteCustomSource = acsc;
-
-                    // The stream is closed only on the success path; if Deserialize throws,
-                    // control jumps to the catch and fs is left open.
-                    fs.Close();
                 }
                 else
                 {

@@ -899,9 +899,9 @@ namespace PrinoVex.ExportImportMigration
                 {
                     ThreadPool.GetAvailableThreads(out workerThreads, out CompletionPortThreads);
                     Application.DoEvents();
-                    // This spins, pumping messages, until the pool reports exactly four free
+                    // This spins, pumping messages, until the pool reports at least four free
                     // worker threads, and only then returns.
-                    if (workerThreads == 4)
+                    if (workerThreads >= 4)
                     {
                         break;
                     }
@@ -1275,12 +1275,15 @@ namespace PrinoVex.ExportImportMigration
                 m_objMainForm.viewLogToolStripMenuItem.Enabled = false;
                 m_objMainForm.productActivateToolStripMenuItem.Enabled = false;
 
-                // The wizard navigation is disabled before this check, so it stays disabled when
-                // the user is sent back to select mailboxes.
+                // The wizard navigation is disabled before this check, and enabled again as this
+                // page had it when the user is sent back to select mailboxes.
                 if (m_objSelectedForExport.Count == 0)
                 {
                     Util.ShowAlert(AppConstants.Vendor, AppConstants.AppName, "Please select the mailboxes to proceed further.",
                              Choice.OK, IconType.INFORMATION);
+                    m_objMainForm.welcomeButton.Enabled = true;
+                    m_objMainForm.viewLogToolStripMenuItem.Enabled = true;
+                    m_objMainForm.productActivateToolStripMenuItem.Enabled = m_IsDemoVersion;
                     return;
                 }
 
@@ -1352,12 +1355,12 @@ namespace PrinoVex.ExportImportMigration
             try
             {
                 // When called off the UI thread, this marshals itself, and the nested call closes
-                // the tip. This thread then falls through and calls Close again.
-                if (m_objfendevoTip.InvokeRequired)
+                // the tip.
+                if (m_objfendevoTip != null && m_objfendevoTip.InvokeRequired)
                 {
                     m_objfendevoTip.Invoke(new CloseFendeVoTip(closeFendeVoTip));
                 }
-                if (m_objfendevoTip != null)
+                else if (m_objfendevoTip != null)
                 {
                     m_objfendevoTip.Close();
                 }

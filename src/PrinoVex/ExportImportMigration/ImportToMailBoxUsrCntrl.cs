@@ -248,10 +248,10 @@ namespace PrinoVex.ExportImportMigration
             Application.DoEvents();
             if (count == 1)
             {
+                // The message lists this call's duplicates only. Newer names appear first.
+                this.path = "";
                 for (i = 0; i < al.Count; i++)
                 {
-                    // this.path is a field and is never cleared, so the message also repeats
-                    // duplicates reported by earlier calls. Newer names appear first.
                     this.path = al[i].ToString() + "\n" + this.path;
                 }
                 MessageBox.Show("Duplicate Files :\n" + this.path);
@@ -317,6 +317,16 @@ namespace PrinoVex.ExportImportMigration
 
                     Application.DoEvents();
                     b_invalid_text = true;
+                }
+
+                // A name that an earlier row has too sets b_dup_mailbox, whichever cell was
+                // edited last.
+                foreach (DataGridViewRow drEarlier in dgViewForPSTColl.Rows)
+                {
+                    if (drEarlier.Index < dr.Index && drEarlier.Cells[1].Value.ToString() == dr.Cells[1].Value.ToString())
+                    {
+                        b_dup_mailbox = true;
+                    }
                 }
             }
         }
@@ -561,9 +571,9 @@ namespace PrinoVex.ExportImportMigration
         try
         {
             Application.DoEvents();
-            // Any row marked as selected is removed. The rows are walked in a copy, since Mono's
-            // row collection refuses to go on after a row is removed from it.
-            foreach (DataGridViewRow dr in new ArrayList(dgViewForPSTColl.Rows))
+            // Any row marked as selected is removed. The selected rows are walked in a copy taken
+            // first: a removal moves the current row, and with it the selection, to the next row.
+            foreach (DataGridViewRow dr in new ArrayList(dgViewForPSTColl.SelectedRows))
             {
                 if (dr.Selected)
                 {
@@ -677,7 +687,13 @@ namespace PrinoVex.ExportImportMigration
         {
             Application.DoEvents();
             m_objStsRpt.btnOk.Enabled = true;
-            m_objStsRpt.toolStripStatusLabel1.Text = "Completed Successfully.";
+            // The failure path of parentThread has put error rows into the final grid.
+            bool bFailed = false;
+            foreach (DataGridViewRow dr in m_objStsRpt.grdvwComplete.Rows)
+            {
+                bFailed = bFailed || "Error".Equals(dr.Cells[1].Value);
+            }
+            m_objStsRpt.toolStripStatusLabel1.Text = bFailed ? "Completed with errors." : "Completed Successfully.";
 
         }
         catch (Exception ex)
@@ -798,10 +814,11 @@ namespace PrinoVex.ExportImportMigration
             if (count == 1)
             {
 
+                // Shares the this.path field with btnAddFolder_Click; each message lists its own
+                // call's duplicates only.
+                this.path = "";
                 for (int i = 0; i < al1.Count; i++)
                 {
-                    // Shares the this.path field with btnAddFolder_Click, so both duplicate
-                    // messages build on the same text.
                     this.path = al1[i].ToString() + "\n" + this.path;
                 }
                 MessageBox.Show("Duplicate Files :\n" + this.path);
@@ -961,8 +978,7 @@ namespace PrinoVex.ExportImportMigration
                 return;
             }
 
-            // b_dup_mailbox reflects only the last edited cell. Names entered earlier are not
-            // checked again here.
+            // b_dup_mailbox can be set by checkMailBoxNames just above or by the last cell edit.
             if (this.b_dup_mailbox)
             {
                 MessageBox.Show("Please enter unique mailbox names to proceed further.", AppConstants.AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -266,10 +266,11 @@ namespace PrinoVex.ExportImportMigration
 		void ShowSplash()
 		{
 			// The splash shows for a fixed two seconds on the UI thread before the main window is
-			// built, so startup always waits this long.
+			// built, so startup always waits this long; it is painted before the wait.
 			PrinoVexSplash splash1 = new PrinoVexSplash();
 			splash1.Show();
 			splash1.Opacity = 1;
+			Application.DoEvents();
 			Thread.Sleep(2000);
 			splash1.Close();
 		}
@@ -410,6 +411,7 @@ namespace PrinoVex.ExportImportMigration
 			// The log window is modal, so the main form waits until it is closed.
 			FrmLog frmLog = new FrmLog();
 			frmLog.ShowDialog();
+			frmLog.Dispose();
 		}
 		
 		/// <summary>
@@ -447,7 +449,9 @@ namespace PrinoVex.ExportImportMigration
 			contentPanel.Controls.Clear();
 
 			// A new export page is made on every visit, so earlier input is dropped;
-			// m_ExprttopstUC always points to the latest one.
+			// m_ExprttopstUC always points to the latest one, and the one before is disposed.
+			if (m_ExprttopstUC != null)
+				m_ExprttopstUC.Dispose();
 			m_ExprttopstUC = new ExportToPstUsrCntrl(this, isLimitedVersion);
 			m_ExprttopstUC.Dock = DockStyle.Fill;
 			contentPanel.Controls.Add(m_ExprttopstUC);
@@ -501,6 +505,8 @@ namespace PrinoVex.ExportImportMigration
 
 			contentPanel.Controls.Clear();
 
+			if (m_ExprttopstUC != null)
+				m_ExprttopstUC.Dispose();
 			m_ExprttopstUC = new ExportToPstUsrCntrl(this, isLimitedVersion);
 			m_ExprttopstUC.Dock = DockStyle.Fill;
 			contentPanel.Controls.Add(m_ExprttopstUC);
@@ -554,6 +560,7 @@ namespace PrinoVex.ExportImportMigration
 					exportHelp.StartInfo.FileName = "xdg-open";
 				}
 				exportHelp.Start();
+				exportHelp.Dispose();
 			}
 			catch(Exception)
 			{

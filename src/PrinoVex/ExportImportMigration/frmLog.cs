@@ -102,6 +102,7 @@ namespace PrinoVex.ExportImportMigration
 						arrLines.Add(line);
 						lineCnt++;
 					}
+					sr.Close();
 					// The typed conversion gives the string array that TextBox.Lines needs.
 					string[] arrLogLines = arrLines.ToArray(Type.GetType("System.String")) as string[];
 					txtLogView.Lines = arrLogLines;

@@ -58,7 +58,7 @@ namespace PrinoVex.ExportMigration
         }
         private void LoadDomainRoot()
         {
-            // Any directory failure is swallowed and leaves the tree empty, with no message.
+            // A directory failure leaves the tree empty and is shown, as in treeView1_AfterSelect.
             try
             {
 
@@ -71,8 +71,9 @@ namespace PrinoVex.ExportMigration
                 node.Tag = domainEntry;
                 treeView1.Nodes.Add(node);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
         private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
@@ -86,6 +87,8 @@ namespace PrinoVex.ExportMigration
             try
             {
                 TreeNode node;
+                // The children are listed anew each time the node is selected.
+                e.Node.Nodes.Clear();
                 foreach (DirectoryEntry child in entry.Children)
                 {
                     node = null;
