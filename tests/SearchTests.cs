@@ -74,7 +74,10 @@ public class SearchTests
             Assert.Equal(new[] { "Please provide the username.", "Please provide the password.", "Please provide the localath.", "Please check atleast one machine." }, alerts);
 
             Search(search, "PC01");
-            Assert.Equal(new[] { "False|PC01|alice.pst|C:\\Users\\alice\\Documents\\|1 KB", "False|PC01|bob-old-mail.pst|C:\\Users\\bob\\|1 KB" }, Rows(search.dgvFiles).OrderBy(r => r));
+            // A click on a column header checks no row.
+            search.dgvFiles.CurrentCell = search.dgvFiles.Rows[0].Cells[2];
+            Ui.Call(search, "dgvFiles_CellClick", search.dgvFiles, new DataGridViewCellEventArgs(2, -1));
+            Assert.Equal(new[] { "False|PC01|alice.pst|1 KB|C:\\Users\\alice\\Documents\\", "False|PC01|bob-old-mail.pst|1 KB|C:\\Users\\bob\\" }, Rows(search.dgvFiles).OrderBy(r => r));
         }
         finally
         {
@@ -175,6 +178,8 @@ public class SearchTests
         SearchNotifications.SearchNotifier notifier = new SearchNotifications.SearchNotifier();
         List<string> told = new List<string>();
         notifier.ResultFound += (host, name, size, folder) => { lock (told) told.Add(host + " " + name + " " + size + " " + folder); };
+        // A stored file name, no search result, is passed over and the results after it are told.
+        notifier.StorePstList(new ArrayList { "C:\\a.pst" });
         ListHolder.ItemList list = new ListHolder.ItemList();
         list.SetItems("PC01", new ArrayList { new ItemModels.ItemDescriptor("a.pst", "C:\\", 500), new ItemModels.ItemDescriptor("b.pst", "C:\\", 2047),
             new ItemModels.ItemDescriptor("c.pst", "C:\\", 2048), new ItemModels.ItemDescriptor("d.pst", "C:\\", 0) });

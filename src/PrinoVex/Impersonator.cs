@@ -50,12 +50,15 @@ namespace PrinoVex
                     {
                         if (DuplicateToken(token, LOGON32_LOGON_INTERACTIVE, ref tokenDuplicate) != 0)
                         {
-                            // The handles are stored for UndoImpersonation, but the finally block
-                            // below also closes them once impersonation has begun.
+                            // The handles are stored for UndoImpersonation, which closes them; the
+                            // finally block below closes them only when impersonation did not begin.
                             tokenHandle = token;
                             duplicateTokenHandle = tokenDuplicate;
                             tempWindowsIdentity = new WindowsIdentity(tokenDuplicate);
                             impersonationContext = tempWindowsIdentity.Impersonate();
+                            // The context holds what it needs; the identity's own copy of the token
+                            // is released.
+                            tempWindowsIdentity.Dispose();
                         }
                         else
                         {
@@ -78,12 +81,12 @@ namespace PrinoVex
             }
             finally
             {
-                //close all handles created
-                if (token != IntPtr.Zero)
+                //close all handles created, unless UndoImpersonation will
+                if (token != IntPtr.Zero && impersonationContext == null)
                     CloseHandle(token);
 
                 // Zero checks stop a failed step from closing a handle that was never opened.
-                if (tokenDuplicate != IntPtr.Zero)
+                if (tokenDuplicate != IntPtr.Zero && impersonationContext == null)
                     CloseHandle(tokenDuplicate);
             }
             

@@ -41,7 +41,8 @@ namespace SearchNotifications
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SearchNotifier()
         {
-            this.pendingQueue = new Queue();
+            // Synchronized, since the worker takes entries while the search threads add them.
+            this.pendingQueue = Queue.Synchronized(new Queue());
             this.storedFiles = new ArrayList();
 
             ExceptionLogger.ConfigureLogging();
@@ -110,8 +111,8 @@ namespace SearchNotifications
                     string l_sFileName;
                     string l_sFolderName;
                     int l_iFileSize;
-                    // updateLock keeps passes from overlapping; the queue itself is read here
-                    // without queueLock.
+                    // updateLock keeps passes from overlapping; the queue is synchronized, so
+                    // reading it here needs no queueLock.
                     Monitor.Enter(updateLock);
                     string l_sFileSize;
                     float l_iSize;
@@ -121,8 +122,13 @@ namespace SearchNotifications
                         {
                             l_oSearchResults = pendingQueue.Dequeue();
                             // Only ItemList entries are handled; a string queued by StorePstList
-                            // fails this cast and the exception leaves the loop.
-                            l_oResult = (ItemList)l_oSearchResults;
+                            // is logged and passed over, and the worker goes on.
+                            l_oResult = l_oSearchResults as ItemList;
+                            if (l_oResult == null)
+                            {
+                                ExceptionLogger.LogInformation("SearchNotifier UpdateUI() : no search result, passed over : " + l_oSearchResults);
+                                continue;
+                            }
                             l_sParentPST = l_oResult.listName;
                             l_oResults = l_oResult.items;
                             for (l_iIndex1 = 0; l_iIndex1 < l_oResults.Count; l_iIndex1++)
@@ -144,10 +150,12 @@ namespace SearchNotifications
                                     else
                                     { l_sFileSize = l_iSize.ToString() + " KB"; }
                                     // The handler runs on the worker thread, so form subscribers
-                                    // must marshal to the UI thread themselves.
-                                    if (resultFound != null)
+                                    // must marshal to the UI thread themselves. It is read once, so
+                                    // a handler removed meanwhile leaves no null to call.
+                                    ResultFoundHandler handler = resultFound;
+                                    if (handler != null)
                                     {
-                                        resultFound(l_sParentPST, l_sFileName, l_sFileSize, l_sFolderName);
+                                        handler(l_sParentPST, l_sFileName, l_sFileSize, l_sFolderName);
                                     }
                                 }
                                 catch (Exception exp) { ExceptionLogger.LogError("SearchNotifier", "UpdateUI", exp); }

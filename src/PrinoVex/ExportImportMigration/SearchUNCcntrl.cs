@@ -47,7 +47,7 @@ namespace PrinoVex.ExportImportMigration
 
         /// <summary>
         /// Shares the searched folder on each machine (machine -> ArrayList of ConnectionInfo(file
-        /// name, folder, size)) unless it is shared already, and lists the files by their paths
+        /// name, size, folder)) unless it is shared already, and lists the files by their paths
         /// through that share.
         /// </summary>
         public void ListFiles(ref Hashtable p_hstblHosts)
@@ -70,7 +70,7 @@ namespace PrinoVex.ExportImportMigration
                     m_hstblSharedel[strServer] = ShareName;
                     foreach (ConnectionInfo objFile in (ArrayList)objHost.Value)
                     {
-                        string strUNCFile = "\\\\" + strServer + "\\" + ShareName + "$\\" + objFile.destination.Substring(m_strLocalPath.Length) + objFile.source;
+                        string strUNCFile = "\\\\" + strServer + "\\" + ShareName + "$\\" + objFile.label.Substring(m_strLocalPath.Length) + objFile.source;
                         m_arrUNCFiles.Add(strUNCFile);
                         lstFiles.Items.Add(strUNCFile);
                     }

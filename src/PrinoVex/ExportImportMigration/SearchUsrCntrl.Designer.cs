@@ -211,8 +211,8 @@ namespace PrinoVex.ExportImportMigration
             this.colSelect,
             this.colHostName,
             this.colFileName,
-            this.colFilePath,
-            this.colFileSize});
+            this.colFileSize,
+            this.colFilePath});
             this.dgvFiles.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvFiles.Name = "dgvFiles";
             this.dgvFiles.ReadOnly = true;

@@ -141,6 +141,9 @@ namespace PrinoVex.ExportImportMigration
                 {
                     dgvFiles.Rows.Clear();
                 }
+                // The check states of the cleared rows go with them.
+                ht1.Clear();
+                Checkurl.Clear();
                 Logging.ExceptionLogger.LogInformation("------------Searching for files------------------------");
                 if (this.txtUN.Text == string.Empty)
                 {
@@ -292,6 +295,12 @@ namespace PrinoVex.ExportImportMigration
                     }
                     else if (e.Node.Checked == false)
                     {
+                        // Unchecked because one machine was unchecked: the others keep their checks.
+                        foreach (TreeNode tn in trvSearch.Nodes[0].Nodes)
+                        {
+                            if (!tn.Checked)
+                                return;
+                        }
                         foreach (TreeNode tn in trvSearch.Nodes[0].Nodes)
                         {
                             tn.Checked = false;
@@ -330,6 +339,9 @@ namespace PrinoVex.ExportImportMigration
         {
             try
             {
+                // A click on a column header (row -1) toggles nothing.
+                if (e.RowIndex < 0)
+                    return;
                 int iCurrRow = dgvFiles.CurrentRow.Index;
                 dgvFiles.Rows[iCurrRow].Selected = true;
 
@@ -443,6 +455,7 @@ namespace PrinoVex.ExportImportMigration
                         {
                             Ping objPing = new Ping();
                             objReply = objPing.Send(strMachine, iTimeout);
+                            objPing.Dispose();
                             strStatus = objReply.Status.ToString();
                         }
                         catch (Exception ExPing)
@@ -513,9 +526,9 @@ namespace PrinoVex.ExportImportMigration
             irow = dgvFiles.Rows.Add();
             dgvFiles.Rows[irow].Cells[0].Value = false;
             dgvFiles.Rows[irow].Cells[2].Value = filename;
-            dgvFiles.Rows[irow].Cells[3].Value = filepath;
+            dgvFiles.Rows[irow].Cells[3].Value = filesize;
             dgvFiles.Rows[irow].Cells[1].Value = HostName;
-            dgvFiles.Rows[irow].Cells[4].Value = filesize;
+            dgvFiles.Rows[irow].Cells[4].Value = filepath;
         }
 
         /// <summary>
