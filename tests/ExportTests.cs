@@ -318,17 +318,16 @@ public class ExportTests
     public void FolderNamesWithBackslashSlashOrPercentAreMappedAsCreateFoldersDoes()
     {
         StandIns.FreshExchange();
-        RDOSession session = new RDOSessionClass();
-        session.LogonExchangeMailbox("SRV1", "jsmith");
-        RDOFolder inbox = session.Stores[1].IPMRootFolder.Folders.Cast<RDOFolder>().Single(f => f.Name == "Inbox");
-        inbox.Folders.Add("Plans 50% / Q1", rdoDefaultFolders.olFolderInbox);
-        RDOMail mail = inbox.Folders.Add("East\\West", rdoDefaultFolders.olFolderInbox).Items.Add(0);
-        mail.Subject = "Across";
-        mail.Save();
-        mail = inbox.Folders.Add("JOHN SMITH notes", rdoDefaultFolders.olFolderInbox).Folders.Add("Sub", rdoDefaultFolders.olFolderInbox).Items.Add(0);
-        mail.Subject = "Deep";
-        mail.Save();
-        session.Logoff();
+        InFolder("jsmith", "Inbox", inbox =>
+        {
+            inbox.Folders.Add("Plans 50% / Q1", rdoDefaultFolders.olFolderInbox);
+            RDOMail mail = inbox.Folders.Add("East\\West", rdoDefaultFolders.olFolderInbox).Items.Add(0);
+            mail.Subject = "Across";
+            mail.Save();
+            mail = inbox.Folders.Add("JOHN SMITH notes", rdoDefaultFolders.olFolderInbox).Folders.Add("Sub", rdoDefaultFolders.olFolderInbox).Items.Add(0);
+            mail.Subject = "Deep";
+            mail.Save();
+        });
         string folder = StandIns.NewFolder();
         PstMigration.PstExporter exporter = new PstMigration.PstExporter(new StatusReport(0));
         exporter.ExportMails = true;
