@@ -22,10 +22,10 @@ namespace ActiveDirectoryReader
         /// </summary>
         public static log4net.ILog log = log4net.LogManager.GetLogger("");
 
-        internal delegate void NamingContextHandler(string p0);
-        internal delegate void UserFoundHandler(DirectoryEntry p0, string p1);
-        internal delegate void UsersFolderHandler(string p0);
-        internal delegate void OrganizationalUnitHandler(string p0, string p1);
+        internal delegate void NamingContextHandler(string namingContext);
+        internal delegate void UserFoundHandler(DirectoryEntry user, string displayName);
+        internal delegate void UsersFolderHandler(string usersFolder);
+        internal delegate void OrganizationalUnitHandler(string path, string name);
 
         private NamingContextHandler namingContextFound;
         private OrganizationalUnitHandler organizationalUnitFound;

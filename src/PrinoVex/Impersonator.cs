@@ -115,12 +115,12 @@ namespace PrinoVex
         //P/Invoke methods
 
         [DllImport("advapi32.dll", EntryPoint = "LogonUser", SetLastError = true)]
-        private static extern int LogonUser(string p0, string p1, string p2, int p3, int p4, ref IntPtr p5);
+        private static extern int LogonUser(string lpszUsername, string lpszDomain, string lpszPassword, int dwLogonType, int dwLogonProvider, ref IntPtr phToken);
         [DllImport("advapi32.dll", EntryPoint = "DuplicateToken", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
-        private static extern int DuplicateToken(IntPtr p0, int p1, ref IntPtr p2);
+        private static extern int DuplicateToken(IntPtr ExistingTokenHandle, int ImpersonationLevel, ref IntPtr DuplicateTokenHandle);
         [DllImport("advapi32.dll", EntryPoint = "RevertToSelf", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
         private static extern bool RevertToSelf();
         [DllImport("kernel32.dll", EntryPoint = "CloseHandle", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        private static extern bool CloseHandle(IntPtr p0);
+        private static extern bool CloseHandle(IntPtr hObject);
     }
 }

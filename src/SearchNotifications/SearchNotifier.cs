@@ -20,7 +20,7 @@ namespace SearchNotifications
         ArrayList storedFiles;
         object queueLock = new object();
         object updateLock = new object();
-        public delegate void ResultFoundHandler(string p0, string p1, string p2, string p3);
+        public delegate void ResultFoundHandler(string hostName, string fileName, string fileSize, string folderPath);
         private ResultFoundHandler resultFound;
         /// <summary>
         /// The accessors lock on this instance, so handlers can be added or removed while results

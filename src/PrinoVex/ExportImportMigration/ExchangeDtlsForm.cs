@@ -53,7 +53,7 @@ namespace PrinoVex.ExportImportMigration
         public string m_strUserName = null;
         public string m_strPwd = null;
         public string m_strOUPath = null;
-        SerializationImport obj;
+        SerializationImport m_objSavedDetails;
         string manifestFileLoaction = @" PrinoVexImportSerialization.txt ";
         string strServerName = null;
         public static ILog m_objLogFile = LogManager.GetLogger("ExchangeDtlsForm class");
@@ -331,7 +331,7 @@ namespace PrinoVex.ExportImportMigration
                     txtServerName.AutoCompleteSource = AutoCompleteSource.CustomSource;
                     txtServerName.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
                     AutoCompleteStringCollection acsc = new AutoCompleteStringCollection();
-                    obj = new SerializationImport();
+                    m_objSavedDetails = new SerializationImport();
                     FileStream fs = new FileStream(strServeriFileNameWithPath, FileMode.Open, FileAccess.Read);
                     BinaryFormatter bf = new BinaryFormatter();
                     bf.Binder = new SerializationImportBinder();
@@ -341,22 +341,22 @@ namespace PrinoVex.ExportImportMigration
                     // The stream is closed once read, also when Deserialize throws.
                     using (fs)
                     {
-                        obj = (SerializationImport)bf.Deserialize(fs);
+                        m_objSavedDetails = (SerializationImport)bf.Deserialize(fs);
                     }
-                    strServerName = obj.StrSrzServerName;
+                    strServerName = m_objSavedDetails.StrSrzServerName;
 
                     // Saved values are prefilled only when the typed server name matches the saved
                     // one exactly, case included; any other text clears domain, mail store and
                     // user name, while the OU, folder path and Exchange server boxes keep whatever
                     // they held.
-                    if (txtServerName.Text == obj.StrSrzServerName)
+                    if (txtServerName.Text == m_objSavedDetails.StrSrzServerName)
                     {
-                        txtDomain.Text = obj.StrSrzDomainName;
-                        txtMailStore.Text = obj.StrSrzMailStorename;
-                        txtUsrName.Text = obj.StrSrzUserName;
-                        txtOU.Text = obj.StrSrzUserOUPath;
-                        txtSysMailboxPath.Text = obj.StrSrzSystmMailbxFldrPath;                    
-                        txtExchSrvrName.Text = obj.StrSrzExchServerName;
+                        txtDomain.Text = m_objSavedDetails.StrSrzDomainName;
+                        txtMailStore.Text = m_objSavedDetails.StrSrzMailStorename;
+                        txtUsrName.Text = m_objSavedDetails.StrSrzUserName;
+                        txtOU.Text = m_objSavedDetails.StrSrzUserOUPath;
+                        txtSysMailboxPath.Text = m_objSavedDetails.StrSrzSystmMailbxFldrPath;                    
+                        txtExchSrvrName.Text = m_objSavedDetails.StrSrzExchServerName;
                       
                     }
                     else

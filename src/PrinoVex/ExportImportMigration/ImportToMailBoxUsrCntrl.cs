@@ -118,7 +118,7 @@ namespace PrinoVex.ExportImportMigration
         }
 
 
-        private void lnklblBack_Click(object c, EventArgs e)
+        private void lnklblBack_Click(object sender, EventArgs e)
         {
             try
             {
@@ -136,7 +136,7 @@ namespace PrinoVex.ExportImportMigration
         }
 
 
-        private void btnAddPST_Click(object c, EventArgs e)
+        private void btnAddPST_Click(object sender, EventArgs e)
         {
             try
             {
@@ -198,7 +198,7 @@ namespace PrinoVex.ExportImportMigration
             }
         }
 
-        private void btnAddFolder_Click(object c, EventArgs e)
+        private void btnAddFolder_Click(object sender, EventArgs e)
         {
             try
             {
@@ -340,7 +340,7 @@ namespace PrinoVex.ExportImportMigration
     }
 
 
-    private void btnCreateUser_Click(object c, EventArgs e)
+    private void btnCreateUser_Click(object sender, EventArgs e)
     {
         bool flag = false;
         Application.DoEvents();
@@ -566,7 +566,7 @@ namespace PrinoVex.ExportImportMigration
     }
 
 
-    private void btnRemove_Click(object c, EventArgs e)
+    private void btnRemove_Click(object sender, EventArgs e)
     {
         try
         {
@@ -599,7 +599,7 @@ namespace PrinoVex.ExportImportMigration
         }
     }
 
-    private void ImportToMailBoxUsrCntrl_Load(object c, EventArgs e)
+    private void ImportToMailBoxUsrCntrl_Load(object sender, EventArgs e)
     {
         try
         {
@@ -744,7 +744,7 @@ namespace PrinoVex.ExportImportMigration
     }
     #region Hidden Methods
 
-    private void dgViewForPSTColl_CellContentClick(object c, DataGridViewCellEventArgs e)
+    private void dgViewForPSTColl_CellContentClick(object sender, DataGridViewCellEventArgs e)
     {
         try
         {
@@ -833,7 +833,7 @@ namespace PrinoVex.ExportImportMigration
 
     }
 
-    private void dgViewForPSTColl_CellEndEdit(object c, DataGridViewCellEventArgs e)
+    private void dgViewForPSTColl_CellEndEdit(object sender, DataGridViewCellEventArgs e)
     {
         // Both flags are reset each time any cell finishes editing, so they describe only the most
         // recently edited cell plus whatever checkMailBoxNames sets afterwards.
@@ -933,7 +933,7 @@ namespace PrinoVex.ExportImportMigration
 
     }
 
-    private void btnImport_Click(object c, EventArgs e)
+    private void btnImport_Click(object sender, EventArgs e)
     {
 
         btnCreateUser.Enabled = false;
@@ -1168,7 +1168,7 @@ namespace PrinoVex.ExportImportMigration
         }
     }
 
-    private void ImportToMailBoxUsrCntrl_DragDrop(object c, DragEventArgs e)
+    private void ImportToMailBoxUsrCntrl_DragDrop(object sender, DragEventArgs e)
     {
         try
         {
@@ -1195,7 +1195,7 @@ namespace PrinoVex.ExportImportMigration
 
     }
 
-    private void ImportToMailBoxUsrCntrl_DragEnter(object c, DragEventArgs e)
+    private void ImportToMailBoxUsrCntrl_DragEnter(object sender, DragEventArgs e)
     {
         if (e.Data.GetDataPresent(DataFormats.FileDrop))
         {

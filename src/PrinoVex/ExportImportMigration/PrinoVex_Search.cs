@@ -15,7 +15,7 @@ namespace PrinoVex.ExportImportMigration
     public class PrinoVex_Search : Form
     {
         public SearchUsrCntrl m_objUserCntrl;
-        ImportToMailBoxUsrCntrl cn;
+        ImportToMailBoxUsrCntrl m_objParentFrm;
         private System.ComponentModel.IContainer components;
         private Panel panel2;
         private PictureBox pictureBox1;
@@ -24,10 +24,10 @@ namespace PrinoVex.ExportImportMigration
         public PrinoVex_Search(ImportToMailBoxUsrCntrl objParentFrm)
         {
             InitializeComponent();
-            // LoadForm runs before cn is set. This is fine only because building the search
-            // control never reaches back into cn.
+            // LoadForm runs before m_objParentFrm is set. This is fine only because building the
+            // search control never reaches back into m_objParentFrm.
             LoadForm();
-            cn = objParentFrm;
+            m_objParentFrm = objParentFrm;
         }
         private void LoadForm()
         {
@@ -56,11 +56,11 @@ namespace PrinoVex.ExportImportMigration
         {
             ArrayList arrFileSelected = new ArrayList();
             arrFileSelected = m_objUserCntrl.GetFoundFiles();
-            cn.m_FilesSelected = arrFileSelected;
+            m_objParentFrm.m_FilesSelected = arrFileSelected;
 
             Hashtable htbGUIDs = new Hashtable();
             htbGUIDs = m_objUserCntrl.ShareDel();
-            cn.m_hsShareDel = htbGUIDs;
+            m_objParentFrm.m_hsShareDel = htbGUIDs;
         }
 
         protected override void Dispose(bool disposing)

@@ -230,9 +230,9 @@ namespace PrinoVex.ExportImportMigration
                                 arrMail.Add(fiFileName);
                         }
                     }
-                    catch (Exception Exsdfd)
+                    catch (Exception ex)
                     {
-                        Logging.ExceptionLogger.LogError("SearchUsrCntrl", "button3_Click", Exsdfd);
+                        Logging.ExceptionLogger.LogError("SearchUsrCntrl", "button3_Click", ex);
                         ;
                     }
                 }
