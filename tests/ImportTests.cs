@@ -385,7 +385,7 @@ public class ImportTests
         StatusReport status = new StatusReport(1);
         status.grdvwCurrent.Rows.Add(pst, "", "", "", "", "", "");
         ExchangeMigration.ExchangeMailboxExporter exporter = new ExchangeMigration.ExchangeMailboxExporter(status);
-        exporter.AddPstToOutlook = true;
+        exporter.GenerateDuplicateReport = true;
         ImportToMailBoxUsrCntrl.strmWr = new StreamWriter(report);
         try
         {

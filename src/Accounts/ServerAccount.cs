@@ -1,15 +1,16 @@
 namespace Accounts
 {
     /// <summary>
-    /// Holds one saved server, user and domain triple; the fields are set once by the constructor.
+    /// Holds one saved server, user and display name triple; the fields are set once by the
+    /// constructor.
     /// </summary>
     class ServerAccount
     {
-        internal string serverName, userName, domainName;
+        internal string serverName, userName, displayName;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal ServerAccount(string server, string user, string domain)
+        internal ServerAccount(string server, string user, string display)
         {
-            serverName = server; userName = user; domainName = domain;
+            serverName = server; userName = user; displayName = display;
         }
     }
 }

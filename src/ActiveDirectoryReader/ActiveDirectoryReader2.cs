@@ -115,7 +115,7 @@ namespace ActiveDirectoryReader
             }
             catch (System.Runtime.InteropServices.COMException exp)
             {
-                StaticSettings.Flags.useActiveDirectory = true;
+                StaticSettings.Flags.directoryReadDone = true;
                 log.Error("ADReader class Init() : " + exp.Message);
                 log.Error("Stack Strace ::" + exp.StackTrace);
                 PrinoVex.Gadgets.Util.ShowAlert(AppInfo.AppConstants.Vendor, AppInfo.AppConstants.AppName, "Unable to connect Active Directory, The specified domain either does not exist or could not be contacted.", PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.ERROR);
@@ -123,7 +123,7 @@ namespace ActiveDirectoryReader
 
             catch (Exception exp)
             {
-                StaticSettings.Flags.useActiveDirectory = true;
+                StaticSettings.Flags.directoryReadDone = true;
                 log.Error("ADReader class Init() : " + exp.Message);
                 log.Error("Stack Strace ::" + exp.StackTrace);
                 // Picks the message by matching text in the exception message, so a reworded or

@@ -10,9 +10,9 @@ namespace AppInfo
         public static string Version;
 
         /// <summary>
-        /// No value is assigned here, so this stays null unless set elsewhere.
+        /// The Exchange server name given in the Exchange details form; null until then.
         /// </summary>
-        public static string Reserved;
+        public static string ExchangeServerName;
 
         public static string Vendor;
 

@@ -1,39 +1,39 @@
 namespace ConnectionParams
 {
     /// <summary>
-    /// Stores the source, destination and label of a connection.
+    /// Stores the name, size and folder of a found file.
     /// </summary>
     class ConnectionInfo
     {
         /// <summary>
-        /// Stores the source.
+        /// Stores the file name.
         /// </summary>
-        public string source;
+        public string fileName;
 
         /// <summary>
-        /// Stores the destination.
+        /// Stores the file size.
         /// </summary>
-        public string destination;
+        public string fileSize;
 
         /// <summary>
-        /// Stores the label.
+        /// Stores the folder path.
         /// </summary>
-        public string label;
+        public string folderPath;
 
         /// <summary>
         /// This parameterised constructor is used to initialize user
         /// defined values to member variables.
         /// </summary>
-        /// <param name="p_strSource">Source to be stored.</param>
-        /// <param name="p_strDestination">Destination to be stored.</param>
-        /// <param name="p_strLabel">Label to be stored.</param>
-        public ConnectionInfo(string p_strSource, string p_strDestination, string p_strLabel)
+        /// <param name="p_strFileName">File name to be stored.</param>
+        /// <param name="p_strFileSize">File size to be stored.</param>
+        /// <param name="p_strFolderPath">Folder path to be stored.</param>
+        public ConnectionInfo(string p_strFileName, string p_strFileSize, string p_strFolderPath)
         {
             // The values are stored as given. Null or empty values are accepted and are not
             // checked.
-            source = p_strSource;
-            destination = p_strDestination;
-            label = p_strLabel;
+            fileName = p_strFileName;
+            fileSize = p_strFileSize;
+            folderPath = p_strFolderPath;
         }
     }
 }

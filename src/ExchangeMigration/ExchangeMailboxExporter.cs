@@ -34,7 +34,7 @@ namespace ExchangeMigration
         /// When set, an item whose subject and sender already stand in the destination folder is
         /// not copied again and goes to the duplicate report instead.
         /// </summary>
-        public bool AddPstToOutlook;
+        public bool GenerateDuplicateReport;
 
         public delegate void UpdateRowHandler(int column);
         public delegate void RowStatusHandler();
@@ -92,7 +92,7 @@ namespace ExchangeMigration
             for (int i = 1; i <= iCount; i++)
             {
                 RDOMail rdoItem = p_rdoSource.Items[i];
-                if (AddPstToOutlook && isDuplicate(rdoItem, p_rdoDestination))
+                if (GenerateDuplicateReport && isDuplicate(rdoItem, p_rdoDestination))
                 {
                     lock (ImportToMailBoxUsrCntrl.strmWr)
                     {

@@ -3,20 +3,20 @@ using System.Runtime.CompilerServices;
 namespace ItemModels
 {
     /// <summary>
-    /// Plain holder of a title, a path and a level.
+    /// Plain holder of a title, a path and a size.
     /// </summary>
     class ItemDescriptor
     {
         public string Title;
         public string Path;
-        public int Level;
+        public int Size;
 
         [MethodImpl (MethodImplOptions.NoInlining)]
-        public ItemDescriptor(string title, string path, int level)
+        public ItemDescriptor(string title, string path, int size)
         {
             Title = title;
             Path = path;
-            Level = level;
+            Size = size;
         }
 
         /// <summary>

@@ -9,11 +9,11 @@ namespace ListHolder
 	class ItemList
 	{
 		public ArrayList items;
-		public string listName;
-		public void SetItems(string pName, ArrayList pItems)
+		public string hostName;
+		public void SetItems(string pHostName, ArrayList pItems)
 		{
 			items = pItems;
-			listName = pName;
+			hostName = pHostName;
 		}
 	}
 }

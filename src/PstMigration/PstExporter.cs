@@ -313,14 +313,14 @@ namespace PstMigration
             }
             catch (COMException ex)
             {
-                // The alert is shown only while debugMode is false. Setting it under the shared
-                // lock means later failures in the same process only log.
-                if (!StaticSettings.Flags.debugMode)
+                // The alert is shown only while outlookAlertShown is false. Setting it under the
+                // shared lock means later failures in the same process only log.
+                if (!StaticSettings.Flags.outlookAlertShown)
                 {
                     Util.ShowAlert(AppInfo.AppConstants.Vendor, "Error", "Microsoft outlook account not configured properly", Choice.OK, IconType.ERROR);
                     lock (syncRoot)
                     {
-                        StaticSettings.Flags.debugMode = true;
+                        StaticSettings.Flags.outlookAlertShown = true;
                     }
                 }
                 logger.Error("ExportToPstUsrCntrl class btnLogOn_Click() : " + ex.Message);

@@ -129,7 +129,7 @@ namespace SearchNotifications
                                 ExceptionLogger.LogInformation("SearchNotifier UpdateUI() : no search result, passed over : " + l_oSearchResults);
                                 continue;
                             }
-                            l_sParentPST = l_oResult.listName;
+                            l_sParentPST = l_oResult.hostName;
                             l_oResults = l_oResult.items;
                             for (l_iIndex1 = 0; l_iIndex1 < l_oResults.Count; l_iIndex1++)
                             {
@@ -138,7 +138,7 @@ namespace SearchNotifications
                                     l_oResult2 = (ItemDescriptor)l_oResults[l_iIndex1];
                                     l_sFileName = l_oResult2.Title;
                                     l_sFolderName = l_oResult2.Path;
-                                    l_iFileSize = l_oResult2.Level;
+                                    l_iFileSize = l_oResult2.Size;
                                     l_sFileSize = null;
                                     // Integer division happens before the result is stored as a
                                     // float, so sizes round down to whole KB: 1536 gives 1, 1023

@@ -8,9 +8,9 @@ namespace StaticSettings
     /// </summary>
     class Flags
     {
-        public static bool useActiveDirectory = false;
-        public static string defaultDomain = null;
-        public static string defaultServer = null;
-        public static bool debugMode = false;
+        public static bool directoryReadDone = false;
+        public static string processingMessage = null;
+        public static string domainName = null;
+        public static bool outlookAlertShown = false;
     }
 }

@@ -54,7 +54,7 @@ namespace PrinoVex.ExportImportMigration
         public string m_strPwd = null;
         public string m_strOUPath = null;
         SerializationImport m_objSavedDetails;
-        string manifestFileLoaction = @" PrinoVexImportSerialization.txt ";
+        string m_strSerializationFileName = @" PrinoVexImportSerialization.txt ";
         string strServerName = null;
         public static ILog m_objLogFile = LogManager.GetLogger("ExchangeDtlsForm class");
         #endregion
@@ -164,9 +164,10 @@ namespace PrinoVex.ExportImportMigration
                 m_strPwd = txtPassword.Text;
                 m_strOUPath = txtOU.Text;
                 m_strExchServerName = txtExchSrvrName.Text;
-                // The Exchange server name is also published through AppConstants.Reserved, so
-                // other parts of the application can read it without holding this form.
-                AppConstants.Reserved = txtExchSrvrName.Text;
+                // The Exchange server name is also published through
+                // AppConstants.ExchangeServerName, so other parts of the application can read it
+                // without holding this form.
+                AppConstants.ExchangeServerName = txtExchSrvrName.Text;
                 ExchangeValidator obj = new ExchangeValidator();
                 // The OU path and the Exchange server name are not passed to the validator; only
                 // the fields listed here are checked against the server.
@@ -323,9 +324,9 @@ namespace PrinoVex.ExportImportMigration
             try
             {
                 // The settings file is looked up under the application's startup folder; the name
-                // in manifestFileLoaction is used exactly as written, spaces included, so the file
-                // on disk has to match it character for character.
-                string strServeriFileNameWithPath = Application.StartupPath + "\\" + manifestFileLoaction;
+                // in m_strSerializationFileName is used exactly as written, spaces included, so the
+                // file on disk has to match it character for character.
+                string strServeriFileNameWithPath = Application.StartupPath + "\\" + m_strSerializationFileName;
                 if (File.Exists(strServeriFileNameWithPath))
                 {
                     txtServerName.AutoCompleteSource = AutoCompleteSource.CustomSource;

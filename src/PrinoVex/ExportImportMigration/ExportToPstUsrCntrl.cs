@@ -176,13 +176,13 @@ namespace PrinoVex.ExportImportMigration
 
                 try
                 {
-                    Flags.defaultDomain = AppConstants.LoadingMessage;
+                    Flags.processingMessage = AppConstants.LoadingMessage;
 
                     // The processing dialog shows while this thread reads the directory. It closes
-                    // when Flags.useActiveDirectory turns true, which is set after
+                    // when Flags.directoryReadDone turns true, which is set after
                     // InitializeAdSearch. Mono's WinForms does not take a second UI thread, so the
                     // dialog is shown on this one without blocking it.
-                    Flags.useActiveDirectory = false;
+                    Flags.directoryReadDone = false;
                     showProcess();
                     Application.DoEvents();
                 }
@@ -201,7 +201,7 @@ namespace PrinoVex.ExportImportMigration
 
                 // Setting this flag after the tree is built is the signal the processing dialog
                 // waits on, which was cleared to false before it was shown.
-                Flags.useActiveDirectory = true;
+                Flags.directoryReadDone = true;
                 showHideControlsDuringEditPath(true);
             }
             catch (Exception ex)
@@ -542,7 +542,7 @@ namespace PrinoVex.ExportImportMigration
                 tvwExchDomain.Nodes.Add(usrOU);
 
                 domainNameLabel.Text = usrOU.Text.ToString();
-                Flags.defaultServer = usrOU.Text.ToString();
+                Flags.domainName = usrOU.Text.ToString();
             }
             catch (Exception ex)
             {
@@ -1384,12 +1384,12 @@ namespace PrinoVex.ExportImportMigration
 
                 string strDomainController = objSelectedProperiesForContextSelection.serverName;
                 string strUserName = objSelectedProperiesForContextSelection.userName;
-                string strExchSvrName = objSelectedProperiesForContextSelection.domainName;
+                string strDisplayName = objSelectedProperiesForContextSelection.displayName;
 
 
                 // All three parts must be non-empty, otherwise nothing is counted and the counters
                 // keep their values from the previous query.
-                if (!string.IsNullOrEmpty(strDomainController) && !string.IsNullOrEmpty(strUserName) && !string.IsNullOrEmpty(strExchSvrName))
+                if (!string.IsNullOrEmpty(strDomainController) && !string.IsNullOrEmpty(strUserName) && !string.IsNullOrEmpty(strDisplayName))
                 {
                     m_TNumFolder = 0;
                     m_TNumCalendar = 0;
@@ -1527,7 +1527,7 @@ namespace PrinoVex.ExportImportMigration
                                 // The tag is "legacyExchangeDN;storeName" as built in
                                 // adReader_UserFound. The ServerAccount fields are read back in
                                 // logonAndCalculateItemCountInExchange as serverName, userName
-                                // and domainName. The store name is what LogonExchangeMailbox
+                                // and displayName. The store name is what LogonExchangeMailbox
                                 // receives first, and the DN second.
                                 ServerAccount objSelectedForContextProperities = new ServerAccount(strTag[1].ToString(), strTag[0].ToString(), tvwExchDomain.SelectedNode.Text);
                             

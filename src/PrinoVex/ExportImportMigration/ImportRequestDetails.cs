@@ -6,14 +6,14 @@ namespace PrinoVex.ExportImportMigration
     /// </summary>
     public class ImportRequestDetails
     {
-        public string m_ServerName;
-        public string UserName;
+        public string m_PstPath;
+        public string MailboxName;
         public int Rank;
 
         public ImportRequestDetails(string p_strPstPath, string p_strMailboxName)
         {
-            m_ServerName = p_strPstPath;
-            UserName = p_strMailboxName;
+            m_PstPath = p_strPstPath;
+            MailboxName = p_strMailboxName;
         }
     }
 }

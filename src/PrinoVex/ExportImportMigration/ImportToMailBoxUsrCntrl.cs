@@ -62,11 +62,11 @@ namespace PrinoVex.ExportImportMigration
         /// The leading and trailing spaces are part of the file name as it is used in
         /// ImportSerialization.
         /// </summary>
-        private string m_FileName_ExportO365 = " PrinoVexImportSerialization.txt ";
+        private string m_SerializationFileName = " PrinoVexImportSerialization.txt ";
         private ExchangeDtlsForm m_objDtlsFrm = null;
         private ArrayList al = null;
         private ArrayList al1 = null;
-        private string path = "";
+        private string duplicateList = "";
         private int recordsCount = 0;
         private ManualResetEvent resetEvent;
         public static ILog m_objLogFile = LogManager.GetLogger("ImportToMailBoxUsrCntrl class");
@@ -249,12 +249,12 @@ namespace PrinoVex.ExportImportMigration
             if (count == 1)
             {
                 // The message lists this call's duplicates only. Newer names appear first.
-                this.path = "";
+                this.duplicateList = "";
                 for (i = 0; i < al.Count; i++)
                 {
-                    this.path = al[i].ToString() + "\n" + this.path;
+                    this.duplicateList = al[i].ToString() + "\n" + this.duplicateList;
                 }
-                MessageBox.Show("Duplicate Files :\n" + this.path);
+                MessageBox.Show("Duplicate Files :\n" + this.duplicateList);
 
             }
 
@@ -503,12 +503,12 @@ namespace PrinoVex.ExportImportMigration
             AddInitialRowDelegate addInitialRowDel = new AddInitialRowDelegate(addInitialRow);
             // Runs on a pool thread, so the status grid row is added through Invoke on the report
             // form's thread. Invoke waits until the row exists before the import starts.
-            objStsRep.Invoke(addInitialRowDel, objMailBoxObj.m_ServerName);
+            objStsRep.Invoke(addInitialRowDel, objMailBoxObj.m_PstPath);
             ExchangeMailboxExporter objMailBoxExporter = new ExchangeMailboxExporter(m_objStsRpt);
             // The duplicate-report checkbox is read from the pool thread at the moment each import
             // starts.
-            objMailBoxExporter.AddPstToOutlook = this.cbGenDupRep.Checked;
-            objMailBoxExporter.ImportPstFile(objMailBoxObj.UserName, objMailBoxObj.m_ServerName, m_objExchInfoClass.m_strServerName, m_objExchInfoClass.m_strDomainName, m_objExchInfoClass.m_strUserName, m_objExchInfoClass.m_strPassword, m_objExchInfoClass.m_strUserOUPath);
+            objMailBoxExporter.GenerateDuplicateReport = this.cbGenDupRep.Checked;
+            objMailBoxExporter.ImportPstFile(objMailBoxObj.MailboxName, objMailBoxObj.m_PstPath, m_objExchInfoClass.m_strServerName, m_objExchInfoClass.m_strDomainName, m_objExchInfoClass.m_strUserName, m_objExchInfoClass.m_strPassword, m_objExchInfoClass.m_strUserOUPath);
         }
         catch (Exception ex)
         {
@@ -814,14 +814,14 @@ namespace PrinoVex.ExportImportMigration
             if (count == 1)
             {
 
-                // Shares the this.path field with btnAddFolder_Click; each message lists its own
-                // call's duplicates only.
-                this.path = "";
+                // Shares the duplicateList field with btnAddFolder_Click; each message lists its
+                // own call's duplicates only.
+                this.duplicateList = "";
                 for (int i = 0; i < al1.Count; i++)
                 {
-                    this.path = al1[i].ToString() + "\n" + this.path;
+                    this.duplicateList = al1[i].ToString() + "\n" + this.duplicateList;
                 }
-                MessageBox.Show("Duplicate Files :\n" + this.path);
+                MessageBox.Show("Duplicate Files :\n" + this.duplicateList);
 
             }
         }
@@ -1153,7 +1153,7 @@ namespace PrinoVex.ExportImportMigration
 
             // Written next to the executable, so the program needs write access to its own install
             // folder.
-            String strBaseDir = Application.StartupPath + "\\" + m_FileName_ExportO365;
+            String strBaseDir = Application.StartupPath + "\\" + m_SerializationFileName;
 
             // OpenOrCreate reuses an existing file without truncating it first.
             FileStream fsEx = new FileStream(strBaseDir, FileMode.OpenOrCreate, System.IO.FileAccess.Write);

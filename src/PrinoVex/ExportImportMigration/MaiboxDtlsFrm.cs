@@ -12,7 +12,8 @@ namespace PrinoVex.ExportImportMigration
     /// <summary>
     /// Lets the user pick another mail store when the one typed is not found: lists the stores
     /// (homeMDB) that the mail-enabled users of the directory on the Exchange server in
-    /// AppConstants.Reserved carry, with the homeMTA and msExchHomeServerName that go with them.
+    /// AppConstants.ExchangeServerName carry, with the homeMTA and msExchHomeServerName that go with
+    /// them.
     /// </summary>
     public class MaiboxDtlsFrm : Form
     {
@@ -44,7 +45,7 @@ namespace PrinoVex.ExportImportMigration
         {
             try
             {
-                DirectoryEntry entryServer = new DirectoryEntry("LDAP://" + AppConstants.Reserved);
+                DirectoryEntry entryServer = new DirectoryEntry("LDAP://" + AppConstants.ExchangeServerName);
                 DirectorySearcher objSearcher = new DirectorySearcher(entryServer);
                 objSearcher.Filter = "(&(objectClass=user)(objectcategory=person))";
                 foreach (SearchResult result in objSearcher.FindAll())

@@ -70,7 +70,7 @@ namespace PrinoVex.ExportImportMigration
                     m_hstblSharedel[strServer] = ShareName;
                     foreach (ConnectionInfo objFile in (ArrayList)objHost.Value)
                     {
-                        string strUNCFile = "\\\\" + strServer + "\\" + ShareName + "$\\" + objFile.label.Substring(m_strLocalPath.Length) + objFile.source;
+                        string strUNCFile = "\\\\" + strServer + "\\" + ShareName + "$\\" + objFile.folderPath.Substring(m_strLocalPath.Length) + objFile.fileName;
                         m_arrUNCFiles.Add(strUNCFile);
                         lstFiles.Items.Add(strUNCFile);
                     }

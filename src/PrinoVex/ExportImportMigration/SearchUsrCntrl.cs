@@ -70,9 +70,9 @@ namespace PrinoVex.ExportImportMigration
         int irow = 0;
         DomainBrowsing.DomainHelper objDomain;
         private TreeNode nodeMailDomain;
-        private string m_TempPath;
-        private string m_ShareFolder;
-        private string m_FilePattern;
+        private string m_LocalPath;
+        private string m_UserName;
+        private string m_Password;
         private string m_MailDomain;
         /// <summary>
         /// Machine names checked in the tree, kept without duplicates. Search refuses to start
@@ -170,16 +170,14 @@ namespace PrinoVex.ExportImportMigration
                 btnCancel.Enabled = true;
                 progressBarLbl.Visible = true;
                 this.progressBar1.Visible = true;
-                m_TempPath = txtPath.Text;
+                m_LocalPath = txtPath.Text;
                 // Leaves exactly one trailing backslash: "C:\Temp" and "C:\Temp\\" both become
                 // "C:\Temp\".
-                m_TempPath = m_TempPath.TrimEnd('\\') + "\\";
-                // The username text is passed on as m_ShareFolder and the password text as
-                // m_FilePattern. SearchManager and SearchUNCcntrl receive them in these positions.
-                m_ShareFolder = txtUN.Text;
-                m_FilePattern = txtpass.Text;
-                string Capacity = "pst";
-                m_srchmgr = new SearchManager(arrlstCheckedMachines, m_TempPath, m_ShareFolder, m_FilePattern, m_MailDomain,Capacity);
+                m_LocalPath = m_LocalPath.TrimEnd('\\') + "\\";
+                m_UserName = txtUN.Text;
+                m_Password = txtpass.Text;
+                string strExtension = "pst";
+                m_srchmgr = new SearchManager(arrlstCheckedMachines, m_LocalPath, m_UserName, m_Password, m_MailDomain,strExtension);
                 m_srchmgr.evntUpdateFileUI += new SearchManager.UpdateFileUI(m_srchmgr_evntUpdateFileUI);
                 m_srchmgr.evntUpdateStatus += new SearchManager.UpdateStatus(m_srchmgr_evntUpdateStatus);
                 
@@ -244,7 +242,7 @@ namespace PrinoVex.ExportImportMigration
                     return;
                 }
                 m_objform.MainPanelSrch.Controls.Clear();
-                objSearchUNFileCntrl = new SearchUNCcntrl(m_objform, m_ShareFolder, m_MailDomain, m_TempPath, m_FilePattern);
+                objSearchUNFileCntrl = new SearchUNCcntrl(m_objform, m_UserName, m_MailDomain, m_LocalPath, m_Password);
                 m_objform.MainPanelSrch.Dock = DockStyle.Fill;
                 m_objform.MainPanelSrch.Controls.Add(objSearchUNFileCntrl);
                 objSearchUNFileCntrl.ListFiles(ref htbMailBox);

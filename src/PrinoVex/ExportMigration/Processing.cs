@@ -71,7 +71,7 @@ namespace PrinoVex.ExportMigration
             // 
             // tmrStatus
             // 
-            this.tmrStatus.Tick += new EventHandler(this.checkCollationForPRF);
+            this.tmrStatus.Tick += new EventHandler(this.tmrStatus_Tick);
             // 
             // Processing
             // 
@@ -107,14 +107,14 @@ namespace PrinoVex.ExportMigration
         /// Polls the shared flags on each tick. The label is still updated on the tick that calls
         /// Close.
         /// </summary>
-        private void checkCollationForPRF(object sender, EventArgs e)
+        private void tmrStatus_Tick(object sender, EventArgs e)
         {
            
-            if (StaticSettings.Flags.useActiveDirectory == true)
+            if (StaticSettings.Flags.directoryReadDone == true)
             {
                 Close();
             }
-            lblMessage.Text = StaticSettings.Flags.defaultDomain;
+            lblMessage.Text = StaticSettings.Flags.processingMessage;
         }
     };
 }
