@@ -49,9 +49,9 @@ namespace ExchangeValidation
 			}
 			
 			string strDomainControllerDN = null;
-			string strDomainName2 = null;
+			string strShortDomainName = null;
 			// Create Domain controller DN
-			CreateDCString(strDomainName, out strDomainControllerDN, out strDomainName2);
+			CreateDCString(strDomainName, out strDomainControllerDN, out strShortDomainName);
 
 			// Step one checks server and credentials; the search here is what forces the bind,
 			// since creating a DirectoryEntry alone does not connect.
@@ -186,10 +186,10 @@ namespace ExchangeValidation
 					strOULocation = "CN=Users";
 				}
 				string strDomainControllerDN = null;
-				string strDomainName2 = null;
+				string strShortDomainName = null;
 
 				// Create Domain controller DN
-				CreateDCString(strDomainName, out strDomainControllerDN, out strDomainName2);
+				CreateDCString(strDomainName, out strDomainControllerDN, out strShortDomainName);
 
 				// Create Directory Entry
 				var entryDomain = new DirectoryEntry("LDAP://" + strDomainName + "/" + strOULocation + "," + strDomainControllerDN,
@@ -384,18 +384,18 @@ namespace ExchangeValidation
 
 		// This function used to create DC String like 'DC=company1,DC=local';
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void CreateDCString(string p_strDomainName2, out string p_strDCString, out string p_strDomainName)
+        private void CreateDCString(string p_strFullDomainName, out string p_strDCString, out string p_strShortDomainName)
 		{
 			// On failure both outputs stay null, which makes the callers' paths end in ",".
 			p_strDCString = null;
-			p_strDomainName = null;
+			p_strShortDomainName = null;
 			var strDomainDC = new StringBuilder();
 			try
 			{
-				var arrDC = p_strDomainName2.Split('.');
+				var arrDC = p_strFullDomainName.Split('.');
 				// Removes the last label and its dot everywhere it occurs; e.g. "corp.local" gives
 				// "corp".
-				p_strDomainName = p_strDomainName2.Replace("." + arrDC[arrDC.Length - 1].ToString(), "");
+				p_strShortDomainName = p_strFullDomainName.Replace("." + arrDC[arrDC.Length - 1].ToString(), "");
 
 				foreach (string strDC in arrDC)
 				{

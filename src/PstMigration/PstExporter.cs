@@ -84,12 +84,12 @@ namespace PstMigration
         /// These fields back the matching Export properties; setting either one changes the same
         /// value.
         /// </summary>
-        public bool ExportNotes2;
-        public bool ExportMails2;
-        public bool ExportContacts2;
-        public bool ExportJournal2;
-        public bool ExportCalendar2;
-        public bool ExportTasks2;
+        public bool includeNotes;
+        public bool includeMails;
+        public bool includeContacts;
+        public bool includeJournal;
+        public bool includeCalendar;
+        public bool includeTasks;
 
         public bool FilterByDate { get; set; }
         public string ProfileName { get; set; }
@@ -99,38 +99,38 @@ namespace PstMigration
 
         public bool ExportNotes
         {
-            get { return ExportNotes2; }
-            set { ExportNotes2 = value; }
+            get { return includeNotes; }
+            set { includeNotes = value; }
         }
 
         public bool ExportMails
         {
-            get { return ExportMails2; }
-            set { ExportMails2 = value; }
+            get { return includeMails; }
+            set { includeMails = value; }
         }
 
         public bool ExportContacts
         {
-            get { return ExportContacts2; }
-            set { ExportContacts2 = value; }
+            get { return includeContacts; }
+            set { includeContacts = value; }
         }
 
         public bool ExportJournal
         {
-            get { return ExportJournal2; }
-            set { ExportJournal2 = value; }
+            get { return includeJournal; }
+            set { includeJournal = value; }
         }
 
         public bool ExportCalendar
         {
-            get { return ExportCalendar2; }
-            set { ExportCalendar2 = value; }
+            get { return includeCalendar; }
+            set { includeCalendar = value; }
         }
 
         public bool ExportTasks
         {
-            get { return ExportTasks2; }
-            set { ExportTasks2 = value; }
+            get { return includeTasks; }
+            set { includeTasks = value; }
         }
 
         #endregion
@@ -470,11 +470,11 @@ namespace PstMigration
                 {
                     RDOFolder2 subFolder = (RDOFolder2)folder.Folders[i];
                     string name = subFolder.Name;
-                    string FolderPath1 = subFolder.FolderPath;
+                    string subFolderPath = subFolder.FolderPath;
                     // The store name at the head of the path is removed, which turns
                     // "\\Store\Inbox" into "\\\Inbox" for comparison with the built path; a
                     // folder name holding the store name keeps it.
-                    FolderPath1 = FolderPath1.Remove(FolderPath1.IndexOf(rdoPstStore.Name, StringComparison.Ordinal), rdoPstStore.Name.Length);
+                    subFolderPath = subFolderPath.Remove(subFolderPath.IndexOf(rdoPstStore.Name, StringComparison.Ordinal), rdoPstStore.Name.Length);
                     // Subfolder names are escaped the same way as the requested name, "%" first,
                     // so both sides compare in escaped form.
                     name = name.Replace("%", @"%25");
@@ -482,7 +482,7 @@ namespace PstMigration
                     name = name.Replace("/", @"%2F");
 
                     //Checking if the folders are same. if yes make the current folder as sub folder in PST.
-                    if ((name.Equals(folName, StringComparison.OrdinalIgnoreCase) && FolderPath1.Equals(FolderPath, StringComparison.OrdinalIgnoreCase)))
+                    if ((name.Equals(folName, StringComparison.OrdinalIgnoreCase) && subFolderPath.Equals(FolderPath, StringComparison.OrdinalIgnoreCase)))
                     {
                         rdoFolderIn = (RDOFolder)subFolder;
                         // The break only ends this level of recursion. Parent levels keep
@@ -509,7 +509,7 @@ namespace PstMigration
         {
             try
             {
-                if (ExportContacts2)
+                if (includeContacts)
                 {
                     // The whole folder is copied to the PST root first. The counts below are taken
                     // from the source folders, not from the copy.
@@ -630,7 +630,7 @@ namespace PstMigration
         {
             try
             {
-                if (ExportCalendar2)
+                if (includeCalendar)
                 {
                     inputFolder.CopyTo(rdoPstStore.IPMRootFolder);
                     getExportItemCount(inputFolder);
@@ -663,7 +663,7 @@ namespace PstMigration
                     {
                         case (int)FolderItemType.Mail:
                             {
-                                if (ExportMails2)
+                                if (includeMails)
                                 {
                                     // Counts are added per folder and never reset in this class,
                                     // so they add up across folders and across conversions on the
@@ -675,7 +675,7 @@ namespace PstMigration
                             break;
                         case (int)FolderItemType.Contact:
                             {
-                                if (ExportContacts2)
+                                if (includeContacts)
                                 {
                                     contactCount = contactCount + inputFolder.Items.Count;
                                     statusReport.Invoke(new ContactStatusHandler(updateContactsStatus), new object[] { contactCount.ToString(), sourceMailbox });
@@ -684,7 +684,7 @@ namespace PstMigration
                             break;
                         case (int)FolderItemType.Appointment:
                             {
-                                if (ExportCalendar2)
+                                if (includeCalendar)
                                 {
                                     calendarCount = calendarCount + inputFolder.Items.Count;
                                     statusReport.Invoke(new CalendarStatusHandler(updateCalendarStatus), new object[] { calendarCount.ToString(), sourceMailbox });
@@ -693,7 +693,7 @@ namespace PstMigration
                             break;
                         case (int)FolderItemType.Journal:
                             {
-                                if (ExportJournal2)
+                                if (includeJournal)
                                 {
                                     journalCount = journalCount + inputFolder.Items.Count;
                                     statusReport.Invoke(new JournalStatusHandler(updateJournalStatus), new object[] { journalCount.ToString(), sourceMailbox });
@@ -702,7 +702,7 @@ namespace PstMigration
                             break;
                         case (int)FolderItemType.Task:
                             {
-                                if (ExportTasks2)
+                                if (includeTasks)
                                 {
                                     taskCount = taskCount + inputFolder.Items.Count;
                                     statusReport.Invoke(new TaskStatusHandler(updateTasksStatus), new object[] { taskCount.ToString(), sourceMailbox });
@@ -711,7 +711,7 @@ namespace PstMigration
                             break;
                         case (int)FolderItemType.Note:
                             {
-                                if (ExportNotes2)
+                                if (includeNotes)
                                 {
                                     noteCount = noteCount + inputFolder.Items.Count;
                                     statusReport.Invoke(new NoteStatusHandler(updateNotesStatus), new object[] { noteCount.ToString(), sourceMailbox });
@@ -758,7 +758,7 @@ namespace PstMigration
             try
             {
 
-                if (ExportJournal2)
+                if (includeJournal)
                 {
                     inputFolder.CopyTo(rdoPstStore.IPMRootFolder);
                     getExportItemCount(inputFolder);
@@ -806,7 +806,7 @@ namespace PstMigration
         {
             try
             {
-                if (ExportTasks2)
+                if (includeTasks)
                 {
                     inputFolder.CopyTo(rdoPstStore.IPMRootFolder);
                     getExportItemCount(inputFolder);
@@ -852,7 +852,7 @@ namespace PstMigration
         {
             try
             {
-                if (ExportNotes2)
+                if (includeNotes)
                 {
                     inputFolder.CopyTo(rdoPstStore.IPMRootFolder);
                     getExportItemCount(inputFolder);
@@ -1315,7 +1315,7 @@ namespace PstMigration
                             rdoStr = store;
                             try
                             {
-                                if (ExportMails2)
+                                if (includeMails)
                                 {
                                     // Mails lying directly in the IPM root go into the PST root
                                     // folder. copyMail writes into rdoDestinationFolder, so it
@@ -1354,7 +1354,7 @@ namespace PstMigration
                                                 //Add Folders based up on their item type
                                                 case (int)FolderItemType.Mail:
                                                     {
-                                                        if (ExportMails2)
+                                                        if (includeMails)
                                                         {
                                                             exportFolderMailsIteration(rdoRootFol, destinationMB);
                                                         }
@@ -1363,7 +1363,7 @@ namespace PstMigration
 
                                                 case (int)FolderItemType.Task:
                                                     {
-                                                        if (ExportTasks2)
+                                                        if (includeTasks)
                                                         {
                                                             exportTaskFolderIteration(rdoRootFol);
                                                         }
@@ -1372,7 +1372,7 @@ namespace PstMigration
 
                                                 case (int)FolderItemType.Journal:
                                                     {
-                                                        if (ExportJournal2)
+                                                        if (includeJournal)
                                                         {
                                                             exportJournalFolderIteration(rdoRootFol);
                                                         }
@@ -1381,7 +1381,7 @@ namespace PstMigration
 
                                                 case (int)FolderItemType.Contact:
                                                     {
-                                                        if (ExportContacts2)
+                                                        if (includeContacts)
                                                         {
                                                             exportContactFolderIteration(rdoRootFol);
                                                         }
@@ -1390,7 +1390,7 @@ namespace PstMigration
 
                                                 case (int)FolderItemType.Appointment:
                                                     {
-                                                        if (ExportCalendar2)
+                                                        if (includeCalendar)
                                                         {
                                                             exportCalendarFolderIteration(rdoRootFol);
                                                         }
@@ -1399,7 +1399,7 @@ namespace PstMigration
 
                                                 case (int)FolderItemType.Note:
                                                     {
-                                                        if (ExportNotes2)
+                                                        if (includeNotes)
                                                         {
                                                             exportNotesFolderIteration(rdoRootFol, destinationMB);
                                                         }
@@ -1710,18 +1710,18 @@ namespace PstMigration
                     //folder destination is not root.
                     else if (computeType > 0)
                     {
-                        string tstPath1 = null;
+                        string pstFolderPath = null;
                         rdoMailFolder = null;
-                        tstPath1 = stFullFolderName;
+                        pstFolderPath = stFullFolderName;
                         // Here every part named exactly "Trash" is mapped, so "Trash\X" becomes
                         // "Deleted Items\X" and "Trashcan\X" stays.
-                        if (tstPath1.Contains("Trash"))
+                        if (pstFolderPath.Contains("Trash"))
                         {
-                            tstPath1 = string.Join("\\", Array.ConvertAll(tstPath1.Split('\\'), part => part == "Trash" ? "Deleted Items" : part));
+                            pstFolderPath = string.Join("\\", Array.ConvertAll(pstFolderPath.Split('\\'), part => part == "Trash" ? "Deleted Items" : part));
                         }
                         // The full relative path is rebuilt under the PST root, creating each
                         // missing level as a mail folder.
-                        rdoDestinationFolder = createFolders(rdoPstStore.IPMRootFolder, tstPath1, (int)rdoDefaultFolders.olFolderInbox);
+                        rdoDestinationFolder = createFolders(rdoPstStore.IPMRootFolder, pstFolderPath, (int)rdoDefaultFolders.olFolderInbox);
                     }
                 }
             }

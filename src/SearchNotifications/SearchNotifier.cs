@@ -49,9 +49,9 @@ namespace SearchNotifications
 
             // The worker loops for the life of the process; as a background thread it does not
             // keep the process alive after the window closes.
-            Thread l_oThread2 = new Thread(new ThreadStart(this.UpdateUI));
-            l_oThread2.IsBackground = true;
-            l_oThread2.Start();
+            Thread l_oThread = new Thread(new ThreadStart(this.UpdateUI));
+            l_oThread.IsBackground = true;
+            l_oThread.Start();
 
             // Wakes the worker once so anything already queued is drained at start.
             updateEvent.Set();
@@ -106,8 +106,8 @@ namespace SearchNotifications
                     ItemList l_oResult;
                     string l_sParentPST;
                     ArrayList l_oResults;
-                    int l_iIndex1;
-                    ItemDescriptor l_oResult2;
+                    int l_iIndex;
+                    ItemDescriptor l_oFile;
                     string l_sFileName;
                     string l_sFolderName;
                     int l_iFileSize;
@@ -131,14 +131,14 @@ namespace SearchNotifications
                             }
                             l_sParentPST = l_oResult.hostName;
                             l_oResults = l_oResult.items;
-                            for (l_iIndex1 = 0; l_iIndex1 < l_oResults.Count; l_iIndex1++)
+                            for (l_iIndex = 0; l_iIndex < l_oResults.Count; l_iIndex++)
                             {
                                 try
                                 {
-                                    l_oResult2 = (ItemDescriptor)l_oResults[l_iIndex1];
-                                    l_sFileName = l_oResult2.Title;
-                                    l_sFolderName = l_oResult2.Path;
-                                    l_iFileSize = l_oResult2.Size;
+                                    l_oFile = (ItemDescriptor)l_oResults[l_iIndex];
+                                    l_sFileName = l_oFile.Title;
+                                    l_sFolderName = l_oFile.Path;
+                                    l_iFileSize = l_oFile.Size;
                                     l_sFileSize = null;
                                     // Integer division happens before the result is stored as a
                                     // float, so sizes round down to whole KB: 1536 gives 1, 1023

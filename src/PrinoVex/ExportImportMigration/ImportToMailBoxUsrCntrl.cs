@@ -64,8 +64,8 @@ namespace PrinoVex.ExportImportMigration
         /// </summary>
         private string m_SerializationFileName = " PrinoVexImportSerialization.txt ";
         private ExchangeDtlsForm m_objDtlsFrm = null;
-        private ArrayList al = null;
-        private ArrayList al1 = null;
+        private ArrayList duplicateNames = null;
+        private ArrayList duplicatePaths = null;
         private string duplicateList = "";
         private int recordsCount = 0;
         private ManualResetEvent resetEvent;
@@ -98,7 +98,7 @@ namespace PrinoVex.ExportImportMigration
             m_mainForm = p_objMainForm;
             m_IsDemoVersion = p_bIsDemoVersion;
             m_hsShareDel = new Hashtable();
-            al1 = new ArrayList();
+            duplicatePaths = new ArrayList();
             m_FilesSelected = new ArrayList();
             // log4net is configured from the application config file before the static logger is
             // used in this instance's handlers.
@@ -203,7 +203,7 @@ namespace PrinoVex.ExportImportMigration
             try
             {
                 Application.DoEvents();
-                al = new ArrayList();
+                duplicateNames = new ArrayList();
                 int count = 0;
                 this.folderBrowserDialog1.ShowDialog();
                 if (folderBrowserDialog1.SelectedPath == "")
@@ -234,7 +234,7 @@ namespace PrinoVex.ExportImportMigration
                         name = Path.GetFileName(file);
                         // Only the file name is kept for the message, so duplicates found in
                         // different subfolders are shown with the same name.
-                        al.Add(name);
+                        duplicateNames.Add(name);
                         count = 1;
                     }
                     else
@@ -250,9 +250,9 @@ namespace PrinoVex.ExportImportMigration
             {
                 // The message lists this call's duplicates only. Newer names appear first.
                 this.duplicateList = "";
-                for (i = 0; i < al.Count; i++)
+                for (i = 0; i < duplicateNames.Count; i++)
                 {
-                    this.duplicateList = al[i].ToString() + "\n" + this.duplicateList;
+                    this.duplicateList = duplicateNames[i].ToString() + "\n" + this.duplicateList;
                 }
                 MessageBox.Show("Duplicate Files :\n" + this.duplicateList);
 
@@ -769,7 +769,7 @@ namespace PrinoVex.ExportImportMigration
         try
         {
             Application.DoEvents();
-            al1 = new ArrayList();
+            duplicatePaths = new ArrayList();
             int count = 0;
 
             for (int i = 0; i < filesToAdd.Length; i++)
@@ -796,7 +796,7 @@ namespace PrinoVex.ExportImportMigration
 
                             if (dr.Cells[0].Value.ToString() == path)
                             {
-                                al1.Add(path);
+                                duplicatePaths.Add(path);
                                 flag = true;
                                 count = 1;
                             }
@@ -817,9 +817,9 @@ namespace PrinoVex.ExportImportMigration
                 // Shares the duplicateList field with btnAddFolder_Click; each message lists its
                 // own call's duplicates only.
                 this.duplicateList = "";
-                for (int i = 0; i < al1.Count; i++)
+                for (int i = 0; i < duplicatePaths.Count; i++)
                 {
-                    this.duplicateList = al1[i].ToString() + "\n" + this.duplicateList;
+                    this.duplicateList = duplicatePaths[i].ToString() + "\n" + this.duplicateList;
                 }
                 MessageBox.Show("Duplicate Files :\n" + this.duplicateList);
 

@@ -83,12 +83,12 @@ namespace PrinoVex.ExportImportMigration
         /// <summary>
         /// Keys of the checked grid rows in the form "HOST\filename", for example "PC01\file1".
         /// </summary>
-        ArrayList Checkurl;
+        ArrayList checkedFiles;
         /// <summary>
         /// Maps a grid row index to its check state, so toggling works out the new state from here
         /// and not from the cell.
         /// </summary>
-        Hashtable ht1 = new Hashtable();
+        Hashtable rowChecks = new Hashtable();
 
         protected override void Dispose(bool disposing)
         {
@@ -103,7 +103,7 @@ namespace PrinoVex.ExportImportMigration
         {
             InitializeComponent();
             arrlstCheckedMachines = new ArrayList();
-            Checkurl = new ArrayList();
+            checkedFiles = new ArrayList();
 
         }
         /// <summary>
@@ -114,7 +114,7 @@ namespace PrinoVex.ExportImportMigration
         {
             InitializeComponent();
             arrlstCheckedMachines = new ArrayList();
-            Checkurl = new ArrayList();
+            checkedFiles = new ArrayList();
             ///Get Domain List
             this.GetDomainInfo();
             m_objform = p_objSearchForm;
@@ -142,8 +142,8 @@ namespace PrinoVex.ExportImportMigration
                     dgvFiles.Rows.Clear();
                 }
                 // The check states of the cleared rows go with them.
-                ht1.Clear();
-                Checkurl.Clear();
+                rowChecks.Clear();
+                checkedFiles.Clear();
                 Logging.ExceptionLogger.LogInformation("------------Searching for files------------------------");
                 if (this.txtUN.Text == string.Empty)
                 {
@@ -331,7 +331,7 @@ namespace PrinoVex.ExportImportMigration
         }
         /// <summary>
         /// A click on any cell of a row toggles that row's check. The row is taken from CurrentRow,
-        /// and its state is kept in ht1 and Checkurl.
+        /// and its state is kept in rowChecks and checkedFiles.
         /// </summary>
         private void dgvFiles_CellClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -343,32 +343,32 @@ namespace PrinoVex.ExportImportMigration
                 int iCurrRow = dgvFiles.CurrentRow.Index;
                 dgvFiles.Rows[iCurrRow].Selected = true;
 
-                if (ht1.Contains(iCurrRow))
+                if (rowChecks.Contains(iCurrRow))
                 {
-                    bool bolCheck = (bool)ht1[iCurrRow];
+                    bool bolCheck = (bool)rowChecks[iCurrRow];
                     if (bolCheck == true)
                     {
                         dgvFiles.Rows[iCurrRow].Cells[0].Value = false;
-                        ht1.Remove(iCurrRow);
-                        ht1.Add(iCurrRow, dgvFiles.Rows[iCurrRow].Cells[0].Value);
+                        rowChecks.Remove(iCurrRow);
+                        rowChecks.Add(iCurrRow, dgvFiles.Rows[iCurrRow].Cells[0].Value);
                         string HostfileName = dgvFiles.Rows[iCurrRow].Cells[1].Value.ToString()+"\\"+ dgvFiles.Rows[iCurrRow].Cells[2].Value.ToString();
-                        Checkurl.Remove(HostfileName);
+                        checkedFiles.Remove(HostfileName);
                     }
                     else
                     {
                         dgvFiles.Rows[iCurrRow].Cells[0].Value = true;
-                        ht1.Remove(iCurrRow);
-                        ht1.Add(iCurrRow, dgvFiles.Rows[iCurrRow].Cells[0].Value);
+                        rowChecks.Remove(iCurrRow);
+                        rowChecks.Add(iCurrRow, dgvFiles.Rows[iCurrRow].Cells[0].Value);
                         string HostfileName = dgvFiles.Rows[iCurrRow].Cells[1].Value.ToString() + "\\" + dgvFiles.Rows[iCurrRow].Cells[2].Value.ToString();
-                        Checkurl.Add(HostfileName);
+                        checkedFiles.Add(HostfileName);
                     }
                 }
                 else
                 {
                     dgvFiles.Rows[iCurrRow].Cells[0].Value = true;
-                    ht1.Add(iCurrRow, dgvFiles.Rows[iCurrRow].Cells[0].Value);
+                    rowChecks.Add(iCurrRow, dgvFiles.Rows[iCurrRow].Cells[0].Value);
                     string HostfileName = dgvFiles.Rows[iCurrRow].Cells[1].Value.ToString() + "\\" + dgvFiles.Rows[iCurrRow].Cells[2].Value.ToString();
-                    Checkurl.Add(HostfileName);
+                    checkedFiles.Add(HostfileName);
                 }
 
             }
@@ -381,7 +381,7 @@ namespace PrinoVex.ExportImportMigration
 
 
         /// <summary>
-        /// Select-all: checking adds only rows whose key is not yet in Checkurl, and unchecking
+        /// Select-all: checking adds only rows whose key is not yet in checkedFiles, and unchecking
         /// clears every row's state.
         /// </summary>
         private void checkBox1_CheckedChanged_1(object sender, EventArgs e)
@@ -394,18 +394,18 @@ namespace PrinoVex.ExportImportMigration
                     if (checkBox1.Checked == true)
                     {
                       
-                            if (!Checkurl.Contains(HostfileName))
+                            if (!checkedFiles.Contains(HostfileName))
                             {
                                 this.dgvFiles.Rows[i].Cells[0].Value = true;
-                                Checkurl.Add(HostfileName);
-                                ht1[i] = dgvFiles.Rows[i].Cells[0].Value;
+                                checkedFiles.Add(HostfileName);
+                                rowChecks[i] = dgvFiles.Rows[i].Cells[0].Value;
                             }
                        
                     }
                     else
                     {
-                            Checkurl.Remove(HostfileName);
-                            ht1.Remove(i);
+                            checkedFiles.Remove(HostfileName);
+                            rowChecks.Remove(i);
                             this.dgvFiles.Rows[i].Cells[0].Value = false;
                     }
                 }
