@@ -53,8 +53,7 @@ class HiddenShareChecker
     /// </summary>
     private static string GetErrorMessage(int errorCode)
     {
-        int code = errorCode;
-        switch (code)
+        switch (errorCode)
         {
             case ErrorAccessDenied:
                 {

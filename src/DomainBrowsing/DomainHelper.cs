@@ -41,18 +41,15 @@ namespace DomainBrowsing
                 mySearcher.Filter = ("(objectClass=computer)");
                 foreach (SearchResult ObjVal in mySearcher.FindAll())
                 {
-                    string temp = null;
-                    string[] thestring = null;
-                    temp = ObjVal.GetDirectoryEntry().Name.ToString();
                     // An entry name such as "CN=PC01" splits into "CN" and "PC01", and the second
                     // part is kept.
-                    thestring = temp.Split('=');
+                    string[] thestring = ObjVal.GetDirectoryEntry().Name.Split('=');
                     // ToUpper returns a new string that is dropped here, so names keep their
                     // original case.
                     thestring[1].ToUpper();
                     // The result ends with a trailing comma, as in "PC01,PC02,", and stays null
                     // when nothing is found or the search fails.
-                    strMachineStatus = strMachineStatus + thestring[1].ToString()+ ",";
+                    strMachineStatus = strMachineStatus + thestring[1] + ",";
                 }
 
             }
@@ -84,12 +81,9 @@ namespace DomainBrowsing
 
                 foreach (SearchResult result in mySearcher.FindAll())
                 {
-                    string temp = null;
-                    string[] thestring = null;
-                    temp = result.GetDirectoryEntry().Name.ToString();
-                    thestring = temp.Split('=');
+                    string[] thestring = result.GetDirectoryEntry().Name.Split('=');
                     thestring[1].ToUpper();
-                    aListMachine.Add(thestring[1].ToString());
+                    aListMachine.Add(thestring[1]);
                 }
             }
             catch (Exception ex)
@@ -113,11 +107,10 @@ namespace DomainBrowsing
                 // The fully qualified host name gives the domain, for example "pc01.corp.local"
                 // gives "corp.local".
                 IPHostEntry machine = Dns.GetHostByName(Dns.GetHostName());
-                string strHostName = machine.HostName.ToString();
-                string temp = strHostName;
+                string strHostName = machine.HostName;
                 string[] thestring;
                 char[] punctuation = { '.'};
-                thestring = temp.Split(punctuation);
+                thestring = strHostName.Split(punctuation);
                 // Built anew on each call.
                 this.m_strDomain = null;
                 for(int i=0;i<thestring.Length;i++)
@@ -126,7 +119,7 @@ namespace DomainBrowsing
                     // text as the host name is dropped too.
                     if(thestring[i] != thestring[0])
                     {   
-                        this.m_strDomain = this.m_strDomain+ thestring[i].ToString() + '.';
+                        this.m_strDomain = this.m_strDomain+ thestring[i] + '.';
                     }
                 }
                 // A host name with no dots leaves m_strDomain null, and trimming it throws; the

@@ -395,7 +395,7 @@ namespace ExchangeValidation
 				var arrDC = p_strFullDomainName.Split('.');
 				// Removes the last label and its dot everywhere it occurs; e.g. "corp.local" gives
 				// "corp".
-				p_strShortDomainName = p_strFullDomainName.Replace("." + arrDC[arrDC.Length - 1].ToString(), "");
+				p_strShortDomainName = p_strFullDomainName.Replace("." + arrDC[arrDC.Length - 1], "");
 
 				foreach (string strDC in arrDC)
 				{

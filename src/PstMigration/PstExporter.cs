@@ -409,7 +409,7 @@ namespace PstMigration
                     // GetFolderInstance reports a hit only by setting this field, so it must be
                     // cleared before each search.
                     rdoFolderIn = null;
-                    string itemPath = strAry[j].ToString();
+                    string itemPath = strAry[j];
                     newPath = newPath + "\\" + itemPath;
                     // The search always starts at the PST root, not at fol. A hit therefore needs
                     // the full path to match, not just the name.
@@ -484,7 +484,7 @@ namespace PstMigration
                     //Checking if the folders are same. if yes make the current folder as sub folder in PST.
                     if ((name.Equals(folName, StringComparison.OrdinalIgnoreCase) && subFolderPath.Equals(FolderPath, StringComparison.OrdinalIgnoreCase)))
                     {
-                        rdoFolderIn = (RDOFolder)subFolder;
+                        rdoFolderIn = subFolder;
                         // The break only ends this level of recursion. Parent levels keep
                         // scanning, and a later match at another level would overwrite
                         // rdoFolderIn.
@@ -493,7 +493,7 @@ namespace PstMigration
                     else if (subFolder.Folders.Count > 0)
                     {
                         // The recursion depth follows the depth of the PST folder tree.
-                        GetFolderInstance((RDOFolder)subFolder, folName, FolderPath);
+                        GetFolderInstance(subFolder, folName, FolderPath);
                     }
                 }
             }

@@ -541,8 +541,8 @@ namespace PrinoVex.ExportImportMigration
                 usrOU.SelectedImageIndex = 5;
                 tvwExchDomain.Nodes.Add(usrOU);
 
-                domainNameLabel.Text = usrOU.Text.ToString();
-                Flags.domainName = usrOU.Text.ToString();
+                domainNameLabel.Text = usrOU.Text;
+                Flags.domainName = usrOU.Text;
             }
             catch (Exception ex)
             {
@@ -701,7 +701,7 @@ namespace PrinoVex.ExportImportMigration
                 m_objLogFile.Error("ExportToPstUsrCntrl class serverQuerry_New() : " + ex.Message);
                 m_objLogFile.Error("Stack Strace ::" + ex.StackTrace);
 
-                if (ex.Message.ToString().Contains("An invalid dn syntax has been specified."))
+                if (ex.Message.Contains("An invalid dn syntax has been specified."))
                 {
                     Util.ShowAlert(AppConstants.Vendor, AppConstants.AppName, "Invalid folder path.",
                             Choice.OK, IconType.ERROR);
@@ -812,7 +812,7 @@ namespace PrinoVex.ExportImportMigration
                 // For "corp.example.com" the domain becomes "corp.example" and the DC string
                 // becomes "DC=corp,DC=example,DC=com". Replace removes every occurrence of ".com",
                 // not only the last one.
-                p_strDomain = p_strDomainName.Replace("." + p_strDomainList[p_strDomainList.Length - 1].ToString(), "");
+                p_strDomain = p_strDomainName.Replace("." + p_strDomainList[p_strDomainList.Length - 1], "");
                 foreach (string domain_iterate in p_strDomainList)
                 {
                     strTemp.Append("DC=" + domain_iterate + ",");
@@ -928,9 +928,9 @@ namespace PrinoVex.ExportImportMigration
                 // The PST is named after the user in m_strPSTPath. The default folders that
                 // Redemption creates under the IPM root are then deleted so that the export starts
                 // empty.
-                rdoNewPstStore = ((Redemption.IRDOSession)m_RDOSessionPst).Stores.AddPSTStore(System.IO.Path.Combine(m_strPSTPath, p_ExportedUserName + ".pst"), 1, p_ExportedUserName);
+                rdoNewPstStore = m_RDOSessionPst.Stores.AddPSTStore(System.IO.Path.Combine(m_strPSTPath, p_ExportedUserName + ".pst"), 1, p_ExportedUserName);
                 Application.DoEvents();
-                foreach (Redemption.RDOFolder folder in ((Redemption.IRDOFolder)rdoNewPstStore.IPMRootFolder).Folders)
+                foreach (Redemption.RDOFolder folder in rdoNewPstStore.IPMRootFolder.Folders)
                 {
                     folder.Delete();
                 }
@@ -1438,7 +1438,7 @@ namespace PrinoVex.ExportImportMigration
 
                                                 if (RdoRssFolder != null)
                                                 {
-                                                    calculateItemCountInExchange((Redemption.RDOFolder)RdoRssFolder);
+                                                    calculateItemCountInExchange(RdoRssFolder);
                                                 }
                                             }
                                             catch (Exception ex)
@@ -1529,7 +1529,7 @@ namespace PrinoVex.ExportImportMigration
                                 // logonAndCalculateItemCountInExchange as serverName, userName
                                 // and displayName. The store name is what LogonExchangeMailbox
                                 // receives first, and the DN second.
-                                ServerAccount objSelectedForContextProperities = new ServerAccount(strTag[1].ToString(), strTag[0].ToString(), tvwExchDomain.SelectedNode.Text);
+                                ServerAccount objSelectedForContextProperities = new ServerAccount(strTag[1], strTag[0], tvwExchDomain.SelectedNode.Text);
                             
                                 System.Threading.Thread m_create_count_query = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(logonAndCalculateItemCountInExchange));
                                 
@@ -1553,7 +1553,7 @@ namespace PrinoVex.ExportImportMigration
                                             Choice.OK, IconType.INFORMATION);
                                         break;
                                     case 2:
-                                        Util.ShowAlert(AppConstants.Vendor, AppConstants.AppName, "Unable to contact " + strTag[1].ToString() + " for the mailbox " +
+                                        Util.ShowAlert(AppConstants.Vendor, AppConstants.AppName, "Unable to contact " + strTag[1] + " for the mailbox " +
                                             tvwExchDomain.SelectedNode.Text.ToUpper() + ".",
                                             Choice.OK, IconType.INFORMATION);
                                         break;

@@ -774,7 +774,7 @@ namespace PrinoVex.ExportImportMigration
 
             for (int i = 0; i < filesToAdd.Length; i++)
             {
-                string path = filesToAdd[i].ToString();
+                string path = filesToAdd[i];
 
                 // Scanning stops at the first entry without ".pst" in its path, so any later files
                 // in the array are not added.
@@ -996,7 +996,6 @@ namespace PrinoVex.ExportImportMigration
 
             // This is a snapshot of the grid taken before the server dialog. Edits made to the
             // grid afterwards are not seen by the import threads.
-            PstInfo = new DataTable();
             PstInfo = convertDataGridToDataTable();
 
             m_objDtlsFrm = new ExchangeDtlsForm();

@@ -38,15 +38,11 @@ namespace PrinoVex.ExportImportMigration
         }
         public ArrayList ArryFiles()
         {
-            ArrayList arrReturn = new ArrayList();
-            arrReturn = m_objUserCntrl.GetFoundFiles();
-            return arrReturn;
+            return m_objUserCntrl.GetFoundFiles();
         }
         public Hashtable DeleteShare()
         {
-            Hashtable arrReturn = new Hashtable();
-            arrReturn = m_objUserCntrl.ShareDel();
-            return arrReturn;
+            return m_objUserCntrl.ShareDel();
         }
         /// <summary>
         /// Copies the results to the parent however the form closes. Both values stay null unless
@@ -54,13 +50,9 @@ namespace PrinoVex.ExportImportMigration
         /// </summary>
         private void PrinoVex_Search_FormClosed(object sender, FormClosedEventArgs e)
         {
-            ArrayList arrFileSelected = new ArrayList();
-            arrFileSelected = m_objUserCntrl.GetFoundFiles();
-            m_objParentFrm.m_FilesSelected = arrFileSelected;
+            m_objParentFrm.m_FilesSelected = m_objUserCntrl.GetFoundFiles();
 
-            Hashtable htbGUIDs = new Hashtable();
-            htbGUIDs = m_objUserCntrl.ShareDel();
-            m_objParentFrm.m_hsShareDel = htbGUIDs;
+            m_objParentFrm.m_hsShareDel = m_objUserCntrl.ShareDel();
         }
 
         protected override void Dispose(bool disposing)

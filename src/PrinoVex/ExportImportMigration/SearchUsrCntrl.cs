@@ -125,8 +125,7 @@ namespace PrinoVex.ExportImportMigration
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            bool f = true;
-           m_srchmgr.CancelSearch(f);
+           m_srchmgr.CancelSearch(true);
         
          }
         /// <summary>
@@ -246,12 +245,10 @@ namespace PrinoVex.ExportImportMigration
                 m_objform.MainPanelSrch.Dock = DockStyle.Fill;
                 m_objform.MainPanelSrch.Controls.Add(objSearchUNFileCntrl);
                 objSearchUNFileCntrl.ListFiles(ref htbMailBox);
-                m_ArryFilesListed= new ArrayList();
                 m_ArryFilesListed = objSearchUNFileCntrl.GetUNCFiles();
 
                 if (objSearchUNFileCntrl.m_hstblSharedel.Count != 0)
                 {
-                    htbShareDel = new Hashtable();
                     htbShareDel = objSearchUNFileCntrl.m_hstblSharedel;
 
                 }
