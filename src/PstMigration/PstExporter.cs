@@ -2010,7 +2010,7 @@ namespace PstMigration
             try
             {
              
-                    string ostPath;
+                    string msgPath;
                     RDOMail destMal;
                     RDOFolder2 rdoDestinationFolder2 = (RDOFolder2)rdoDestinationFolder;
                     // Only these exact, case-sensitive message classes are copied directly. Every
@@ -2021,13 +2021,13 @@ namespace PstMigration
                         // The same file under the application start-up folder is reused for every
                         // routed item. Two exports running at once from the same folder would
                         // share it.
-                        ostPath = Application.StartupPath + "\\import.msg";
-                        sourceMail.SaveAs(ostPath, MsgFormat);
+                        msgPath = Application.StartupPath + "\\import.msg";
+                        sourceMail.SaveAs(msgPath, MsgFormat);
 
                         // The new item takes the destination folder's default item type, and
                         // Import then fills it from the saved .msg.
                         destMal = rdoDestinationFolder2.Items.Add(rdoDestinationFolder2.DefaultItemType);
-                        destMal.Import(ostPath, MsgFormat);
+                        destMal.Import(msgPath, MsgFormat);
                         // Sent is set before Save so the stored copy carries the sent state.
                         destMal.Sent = true;
                         destMal.Save();

@@ -65,7 +65,7 @@ namespace PrinoVex.ExportImportMigration
         Redemption.RDOSession rdoLogin = null;
         Redemption.RDOPstStore rdoNewPstStore = null;
 
-        int m_TNumFolder = 0;
+        int m_TNumMail = 0;
         int m_TNumCalendar = 0;
         int m_TNumContact = 0;
         int m_TNumTask = 0;
@@ -1391,7 +1391,7 @@ namespace PrinoVex.ExportImportMigration
                 // keep their values from the previous query.
                 if (!string.IsNullOrEmpty(strDomainController) && !string.IsNullOrEmpty(strUserName) && !string.IsNullOrEmpty(strDisplayName))
                 {
-                    m_TNumFolder = 0;
+                    m_TNumMail = 0;
                     m_TNumCalendar = 0;
                     m_TNumContact = 0;
                     m_TNumTask = 0;
@@ -1406,39 +1406,39 @@ namespace PrinoVex.ExportImportMigration
 
                             ObjRdoSession.LogonExchangeMailbox(strDomainController, strUserName);
 
-                            int foldercount = ObjRdoSession.Stores.Count;
+                            int storecount = ObjRdoSession.Stores.Count;
                             Redemption.RDOStore RdoStore = null;
 
                             // Redemption collections are 1-based, hence the loop from 1 to Count
                             // inclusive.
-                            for (int countfolder = 1; countfolder <= foldercount; countfolder++)
+                            for (int countstore = 1; countstore <= storecount; countstore++)
                             {
                                 try
                                 {
-                                    RdoStore = ObjRdoSession.Stores[countfolder];
+                                    RdoStore = ObjRdoSession.Stores[countstore];
 
                                     // Stores whose name contains "Public Folders" are left out, so
                                     // only the mailbox store is counted.
                                     if (!RdoStore.Name.Contains("Public Folders"))
                                     {
-                                        int Storecount = RdoStore.IPMRootFolder.Folders.Count;
+                                        int Foldercount = RdoStore.IPMRootFolder.Folders.Count;
 
                                         // This starts the mail count with the items directly in
                                         // the IPM root. Mail folders below it are added on top by
                                         // calculateItemCountInExchange. If several stores pass the
                                         // filter, each store overwrites this value rather than
                                         // adding to it.
-                                        m_TNumFolder = RdoStore.IPMRootFolder.Items.Count;
+                                        m_TNumMail = RdoStore.IPMRootFolder.Items.Count;
 
-                                        for (int CountStore = 1; CountStore <= Storecount; CountStore++)
+                                        for (int CountFolder = 1; CountFolder <= Foldercount; CountFolder++)
                                         {
                                             try
                                             {
-                                                Redemption.RDOFolder RdoRssFolder = RdoStore.IPMRootFolder.Folders[CountStore];
+                                                Redemption.RDOFolder RdoSubFolder = RdoStore.IPMRootFolder.Folders[CountFolder];
 
-                                                if (RdoRssFolder != null)
+                                                if (RdoSubFolder != null)
                                                 {
-                                                    calculateItemCountInExchange(RdoRssFolder);
+                                                    calculateItemCountInExchange(RdoSubFolder);
                                                 }
                                             }
                                             catch (Exception ex)
@@ -1561,7 +1561,7 @@ namespace PrinoVex.ExportImportMigration
                                         m_objfendevoTip = new PrinoVex.ExportMigration.FendeVoTip();
 
                                         m_objfendevoTip.headerLabel.Text = tvwExchDomain.SelectedNode.Text.ToUpper();
-                                        m_objfendevoTip.mailsCountLabel.Text = ":    " + m_TNumFolder;
+                                        m_objfendevoTip.mailsCountLabel.Text = ":    " + m_TNumMail;
                                         m_objfendevoTip.calendarsCountLabel.Text = ":    " + m_TNumCalendar;
                                         m_objfendevoTip.contactsCountLabel.Text = ":    " + m_TNumContact;
                                         m_objfendevoTip.journalsCountLabel.Text = ":    " + m_TNumJournal;
@@ -1598,7 +1598,7 @@ namespace PrinoVex.ExportImportMigration
                 switch (p_rdoFolder.DefaultItemType)
                 {
                     case 0: //Mail items
-                        m_TNumFolder = m_TNumFolder + p_rdoFolder.Items.Count;
+                        m_TNumMail = m_TNumMail + p_rdoFolder.Items.Count;
                         break;
                     case 1: //Appointment items
                         m_TNumCalendar = m_TNumCalendar + p_rdoFolder.Items.Count;
@@ -1623,17 +1623,17 @@ namespace PrinoVex.ExportImportMigration
                 if (p_rdoFolder.Folders.Count > 0)
                 {
                     int countfolder = p_rdoFolder.Folders.Count;
-                    Redemption.RDOFolder RdoRssFolder = null;
+                    Redemption.RDOFolder RdoSubFolder = null;
 
                     // The index is 1-based, like every Redemption collection.
-                    for (int CountStore = 1; CountStore <= countfolder; CountStore++)
+                    for (int CountFolder = 1; CountFolder <= countfolder; CountFolder++)
                     {
                         try
                         {
-                            RdoRssFolder = p_rdoFolder.Folders[CountStore];
-                            if (RdoRssFolder != null)
+                            RdoSubFolder = p_rdoFolder.Folders[CountFolder];
+                            if (RdoSubFolder != null)
                             {
-                                calculateItemCountInExchange(RdoRssFolder);
+                                calculateItemCountInExchange(RdoSubFolder);
                             }
                         }
                         catch (Exception ex)

@@ -57,7 +57,7 @@ namespace PrinoVex.ExportImportMigration
         private StatusReport m_objStsRpt;
         private ExchangeInfoClass m_objExchInfoClass;
         private CreateUserStatusForm m_objUsrStsFrm;
-        private SerializationImport m_objSerCExp = null;
+        private SerializationImport m_objSavedDetails = null;
         /// <summary>
         /// The leading and trailing spaces are part of the file name as it is used in
         /// ImportSerialization.
@@ -1139,16 +1139,16 @@ namespace PrinoVex.ExportImportMigration
         try
         {
             Application.DoEvents();
-            m_objSerCExp = new SerializationImport();
+            m_objSavedDetails = new SerializationImport();
 
-            m_objSerCExp.StrSrzServerName = m_objDtlsFrm.m_strServerName;
-            m_objSerCExp.StrSrzUserName = m_objDtlsFrm.m_strUserName;
-            m_objSerCExp.StrSrzDomainName = m_objDtlsFrm.m_strDomainName;
+            m_objSavedDetails.StrSrzServerName = m_objDtlsFrm.m_strServerName;
+            m_objSavedDetails.StrSrzUserName = m_objDtlsFrm.m_strUserName;
+            m_objSavedDetails.StrSrzDomainName = m_objDtlsFrm.m_strDomainName;
 
-            m_objSerCExp.StrSrzMailStorename = m_objDtlsFrm.m_strMailStoreName;
-            m_objSerCExp.StrSrzSystmMailbxFldrPath = m_objDtlsFrm.m_strSysMailboxPath;
-            m_objSerCExp.StrSrzUserOUPath = m_objDtlsFrm.m_strOUPath;
-            m_objSerCExp.StrSrzExchServerName = m_objDtlsFrm.m_strExchServerName;
+            m_objSavedDetails.StrSrzMailStorename = m_objDtlsFrm.m_strMailStoreName;
+            m_objSavedDetails.StrSrzSystmMailbxFldrPath = m_objDtlsFrm.m_strSysMailboxPath;
+            m_objSavedDetails.StrSrzUserOUPath = m_objDtlsFrm.m_strOUPath;
+            m_objSavedDetails.StrSrzExchServerName = m_objDtlsFrm.m_strExchServerName;
 
             // Written next to the executable, so the program needs write access to its own install
             // folder.
@@ -1157,7 +1157,7 @@ namespace PrinoVex.ExportImportMigration
             // OpenOrCreate reuses an existing file without truncating it first.
             FileStream fsEx = new FileStream(strBaseDir, FileMode.OpenOrCreate, System.IO.FileAccess.Write);
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            bf.Serialize(fsEx, m_objSerCExp);
+            bf.Serialize(fsEx, m_objSavedDetails);
             fsEx.Close();
         }
         catch (Exception ex)
