@@ -182,18 +182,18 @@ namespace d
         private bool searchMailboxForUser(string p_strUserOUPath,string p_strDomainUser)
         {
             bool isMailBoxExists = false;
-            string strOrgUnit = null;
+            string strDCString = null;
             string strDomainName = null;
             
             try
             {
                 // getting the DC string and Domain name as seperate strings
-                createDCString(this.strDomainName, out strOrgUnit, out strDomainName);
+                createDCString(this.strDomainName, out strDCString, out strDomainName);
 
 
                 // Connecting to the Specified Domain
                 DirectoryEntry objParent = new DirectoryEntry("LDAP://" + this.strDomainName + @"/" + p_strUserOUPath +
-                                               @"," + strOrgUnit, strUserName, strPassword, AuthenticationTypes.Secure);
+                                               @"," + strDCString, strUserName, strPassword, AuthenticationTypes.Secure);
 
                 // Only direct children of the container are enumerated. Users in nested OUs are
                 // not found.
@@ -236,17 +236,17 @@ namespace d
         private bool searchUserDomainQuery(string p_strUserOUPath,string p_strDomainUser)
         {
             bool isUserExists = false;
-            string strOrgUnit = null;
+            string strDCString = null;
             string strDomainName = null;
    
             try
             {
                 // getting the DC string and Domain name as seperate strings
-                createDCString(this.strDomainName, out strOrgUnit, out strDomainName);
+                createDCString(this.strDomainName, out strDCString, out strDomainName);
 
                 // Connecting to the Specified Domain
                 DirectoryEntry objParent = new DirectoryEntry("LDAP://" + this.strDomainName + @"/" + p_strUserOUPath +
-                               @"," + strOrgUnit, strUserName, strPassword, AuthenticationTypes.Secure);
+                               @"," + strDCString, strUserName, strPassword, AuthenticationTypes.Secure);
 
                 foreach (DirectoryEntry user in objParent.Children)
                 {
@@ -285,7 +285,7 @@ namespace d
             bool isUpdated = false;
             string strUserName = null;
             string strOUName = null;
-            string strOrgUnit = null;
+            string strDCString = null;
             string strDomainName = null;
             
             try
@@ -302,11 +302,11 @@ namespace d
                 }
 
                 // getting the DC string and Domain name as seperate strings
-                createDCString(this.strDomainName, out strOrgUnit, out strDomainName);
+                createDCString(this.strDomainName, out strDCString, out strDomainName);
 
                 // Connecting to the Specified Domain
                 DirectoryEntry objParent = new DirectoryEntry("LDAP://" + this.strDomainName + @"/" + strOUName +
-                                      @"," + strOrgUnit, this.strUserName, strPassword, AuthenticationTypes.Secure);
+                                      @"," + strDCString, this.strUserName, strPassword, AuthenticationTypes.Secure);
 
                 foreach (DirectoryEntry user in objParent.Children)
                 {
@@ -349,17 +349,17 @@ namespace d
         /// </param>
         private string createMailBoxUser(string p_strDomainUser, string p_strUserOUPath)
         {
-            string p_strCN = null;
-            string p_strUserUnitName = null;
+            string strCN = null;
+            string strAlias = null;
             string strCreatedAlias = null;
-            string strOrgUnit = null;
+            string strDCString = null;
             string strDomainName = null;
 
             try
             {
-                p_strCN = p_strDomainUser;
+                strCN = p_strDomainUser;
 
-                p_strUserUnitName = p_strDomainUser;
+                strAlias = p_strDomainUser;
 
                 if (p_strUserOUPath == "Users")
                 {
@@ -367,31 +367,31 @@ namespace d
                 }
 
                 // getting the DC string and Domain name as seperate strings
-                createDCString(this.strDomainName, out strOrgUnit, out strDomainName);
+                createDCString(this.strDomainName, out strDCString, out strDomainName);
 
 
                 // Connecting to the Specified Domain
                 DirectoryEntry objParent = new DirectoryEntry("LDAP://" + this.strDomainName + @"/" + p_strUserOUPath +
-                                        @"," + strOrgUnit, strUserName, strPassword, AuthenticationTypes.Secure);
+                                        @"," + strDCString, strUserName, strPassword, AuthenticationTypes.Secure);
 
                 // The alias is used as the CN, the sAMAccountName and the UPN prefix. An alias
                 // that already exists in this container makes the commit fail.
-                DirectoryEntry newUser = objParent.Children.Add("cn=" + p_strCN, "user");
+                DirectoryEntry newUser = objParent.Children.Add("cn=" + strCN, "user");
                 // Mono's Children.Add does not set the class of the new entry.
                 newUser.Properties["objectClass"].Value = "user";
 
-                newUser.Properties["sAMAccountName"].Add(p_strUserUnitName);
+                newUser.Properties["sAMAccountName"].Add(strAlias);
                 newUser.Properties["homeMTA"].Value = strHomeMTAPath;
                 newUser.Properties["homeMDB"].Value = strHomeMDBPath;
-                newUser.Properties["mailNickname"].Value = p_strUserUnitName;
-                newUser.Properties["userPrincipalName"].Value = p_strUserUnitName + "@" + this.strDomainName;
+                newUser.Properties["mailNickname"].Value = strAlias;
+                newUser.Properties["userPrincipalName"].Value = strAlias + "@" + this.strDomainName;
                 newUser.Properties["msExchHomeServerName"].Value = strExchHomeServerName;
                 // The object must be committed first so that it exists on the server before
                 // SetPassword can be invoked on it.
                 newUser.CommitChanges();
                 // The account exists from here on, with its mailbox attributes, even if setting its
                 // password or enabling it below fails.
-                strCreatedAlias = p_strUserUnitName;
+                strCreatedAlias = strAlias;
                 // The account gets a random password that no one is told. It is set before
                 // enabling so that password policy allows the account to be enabled.
                 newUser.Invoke("SetPassword", new object[] { createRandomPassword() });
@@ -428,13 +428,13 @@ namespace d
         /// Used to create the DC string and domain name from the given DomainName
         /// </summary>
         /// <param name="p_strFullDomainName"> Contains Domain Name.</param>
-        /// <param name="p_strOrgUnit">Returns DC String for the given domain name.</param>
+        /// <param name="p_strDCString">Returns DC String for the given domain name.</param>
         /// <param name="p_strDomainName">Returns the Domain Name without its last part</param>
-        private void createDCString(string p_strFullDomainName, out string p_strOrgUnit, out string p_strDomainName)
+        private void createDCString(string p_strFullDomainName, out string p_strDCString, out string p_strDomainName)
         {
             p_strDomainName = null;
-            p_strOrgUnit = null;
-            StringBuilder strOrgUnit = new StringBuilder();
+            p_strDCString = null;
+            StringBuilder strDCString = new StringBuilder();
             try
             {
                 // For example, "corp.example.com" gives "DC=corp,DC=example,DC=com" and the name
@@ -443,24 +443,24 @@ namespace d
 
                 // Replace removes every ".last-part" occurrence, not only the last one. For
                 // example, "com.a.com" becomes "com.a".
-                p_strDomainName = p_strFullDomainName.Replace("." + strSplit[strSplit.Length - 1].ToString(), "");
+                p_strDomainName = p_strFullDomainName.Replace("." + strSplit[strSplit.Length - 1], "");
 
                 //creating the link for exchange server
 
                 foreach (string strDCName in strSplit)
                 {
-                    strOrgUnit.Append("DC=" + strDCName + ",");
+                    strDCString.Append("DC=" + strDCName + ",");
                 }
 
-                p_strOrgUnit = strOrgUnit.ToString();
+                p_strDCString = strDCString.ToString();
 
-                p_strOrgUnit = p_strOrgUnit.TrimEnd(',');
+                p_strDCString = p_strDCString.TrimEnd(',');
             }
             catch (Exception ex)
             {
                 Logger.Error("CheckExchangeValidation class createDCString() : " + ex.Message);
                 Logger.Error("Stack Strace ::" + ex.StackTrace);
-                Logger.Debug("p_strDCString : " + p_strOrgUnit);
+                Logger.Debug("p_strDCString : " + p_strDCString);
             }
         }
     }

@@ -74,7 +74,7 @@ namespace PrinoVex.ExportImportMigration
             this.exportToPSTToolStripMenuItem.Image = PrinoVex.ExportMigration.Properties.Resources.MenuExportPstImage();
             this.exportToPSTToolStripMenuItem.Name = "exportToPSTToolStripMenuItem";
             this.exportToPSTToolStripMenuItem.Text = "&Export to PST";
-            this.exportToPSTToolStripMenuItem.Click += new System.EventHandler(this.tbarMailBOFFA_Click);
+            this.exportToPSTToolStripMenuItem.Click += new System.EventHandler(this.tbarExportToPst_Click);
             // 
             // buyToolStripMenuItem
             // 
@@ -186,7 +186,7 @@ namespace PrinoVex.ExportImportMigration
             this.toolStripButton4.Image = PrinoVex.ExportMigration.Properties.Resources.MenuSupportOnlineImage();
             this.toolStripButton4.Name = "toolStripButton4";
             this.toolStripButton4.Text = "Chat Me Now";
-            this.toolStripButton4.Click += new System.EventHandler(this.tbarMailBOC_Click);
+            this.toolStripButton4.Click += new System.EventHandler(this.tbarChat_Click);
             // 
             // toolStripButton5
             // 
@@ -209,14 +209,14 @@ namespace PrinoVex.ExportImportMigration
             this.welcomeButton.Image = PrinoVex.ExportMigration.Properties.Resources.MenuHomeImage();
             this.welcomeButton.Name = "welcomeButton";
             this.welcomeButton.Text = "Welcome";
-            this.welcomeButton.Click += new System.EventHandler(this.tbarExcDOE_Click);
+            this.welcomeButton.Click += new System.EventHandler(this.tbarWelcome_Click);
             // 
             // exportToPstButton
             // 
             this.exportToPstButton.Image = PrinoVex.ExportMigration.Properties.Resources.MenuExportPstImage();
             this.exportToPstButton.Name = "exportToPstButton";
             this.exportToPstButton.Text = "Export to PST";
-            this.exportToPstButton.Click += new System.EventHandler(this.tbarMailBOFFA_Click);
+            this.exportToPstButton.Click += new System.EventHandler(this.tbarExportToPst_Click);
             // 
             // contentPanel
             // 

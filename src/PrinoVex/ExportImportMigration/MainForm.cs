@@ -420,7 +420,7 @@ namespace PrinoVex.ExportImportMigration
 		/// <param name="sender">sender in build object</param>
 		/// <param name="e">event arguments</param>
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		private void tbarExcDOE_Click(object sender, EventArgs e)
+		private void tbarWelcome_Click(object sender, EventArgs e)
 		{
 			// The two navigation buttons are always toggled so that the page being shown cannot be
 			// chosen again.
@@ -441,7 +441,7 @@ namespace PrinoVex.ExportImportMigration
 		/// <param name="sender">sender in build object</param>
 		/// <param name="e">event arguments</param>
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		private void tbarMailBOFFA_Click(object sender, EventArgs e)
+		private void tbarExportToPst_Click(object sender, EventArgs e)
 		{
 			welcomeButton.Enabled = true; 
 			exportToPstButton.Enabled = false;
@@ -463,7 +463,7 @@ namespace PrinoVex.ExportImportMigration
 		/// <param name="sender">sender in build object</param>
 		/// <param name="e">event arguments</param>
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		private void tbarMailBOC_Click(object sender, EventArgs e)
+		private void tbarChat_Click(object sender, EventArgs e)
 		{
 			Process.Start("IExplore.exe", "http://messenger.providesupport.com/messenger/ACCOUNT_ID.html");
 		}
